@@ -1,0 +1,26 @@
+/*
+ * Ends the tutorial when a touch ends here, first playing the cancel sound if this renderer is
+ * visible, or the normal button sound otherwise.
+ */
+using UnityEngine;
+
+public class tutorialButton : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	}
+
+	private void OnTouchStart() {
+	}
+	private void OnTouchEnd() {
+		//play sound
+		if (GetComponent<Renderer>().enabled) { AudioManager.instance.playButtonCancelSound(); } else { AudioManager.instance.playButtonSound(); }
+		
+		//goto tutorialNext
+		GameObject Tutorial = GameObject.FindGameObjectWithTag ("tutorial");
+		tutorial Con = (tutorial)Tutorial.GetComponent("tutorial");
+		Con.endTut();
+	}
+	private void OnTouchDrag() {
+	}
+}

@@ -231,7 +231,7 @@ public class cubeEnemy : MonoBehaviour
 			playerSphere playerSphere = (playerSphere)otherObject.gameObject.GetComponent("playerSphere");
 			// For an iced fire cube, every branch adds up to a lethal-sized hit: 2 + 18 or 4 + 16
 			// is 20, explosions do 20 or 21, and minis do 20 or 21.
-			if (playerSphere.playerType == playerSphere.PlayerType.standard || playerSphere.playerType == playerSphere.PlayerType.boomMini || playerSphere.playerType == playerSphere.PlayerType.homing)
+			if (playerSphere.playerType == playerSphere.PlayerType.normal || playerSphere.playerType == playerSphere.PlayerType.boomMini || playerSphere.playerType == playerSphere.PlayerType.homing)
 			{
 				if (this.cubeState != cubeEnemy.CubeState.sploding)
 				{

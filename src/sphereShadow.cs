@@ -20,7 +20,7 @@ public class sphereShadow : MonoBehaviour {
 	}
 	void Update () {
 		playerSphere PS = (playerSphere)transform.parent.gameObject.GetComponent("playerSphere");
-		if (PS.sphereState != playerSphere.SphereState.waiting) {
+		if (PS.sphereState != playerSphere.SphereState.readyToLaunch) {
 			// Heavy shadows start fully transparent from Start. Alpha then climbs by alphaRate
 			// each frame up to 0.5, so at 0.02 it takes about 25 frames.
 			if (PS.playerType == playerSphere.PlayerType.heavy && alphaFade < 0.5f) {

@@ -1,0 +1,155 @@
+// The builders of the level select scenes and of the one plain layout that every Level<box>_<sub>
+// and Endless<n> scene shares.
+using System;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void LevelSelect(bool endless)
+    {
+        Managers();
+        MenuCamera("mainCamera");
+        Gaze(typeof(controllerManager), "controllerManager");
+        Obj("exitButtonsLeft", null, "exitButtonsLeft"); Obj("exitButtonsRight", null, "exitButtonsRight");
+        for (int n = 1; n <= (endless ? 3 : 10); n++)
+        {
+            var cube = Button("cube" + n, null);
+            foreach (var part in endless ? new[] { "high score", "highlight", "locked", "numbertounlock", "the", "tounlock", "word2" }
+                                         : new[] { "digit", "digit0", "highlight", "locked", "play", "star1", "star2", "star3", "starPerfect" })
+                Shown(part, cube);
+            if (endless) Digits(Obj("boxScore", cube, null, typeof(boxScore)), 6);
+            if (endless) Add<levelBoxEndless>(cube, b => b.subLevel = n.ToString());
+            else Add<levelBox>(cube, b => b.subLevel = n.ToString());
+        }
+        Button("buttonBack", null, typeof(buttonBack));
+        Digits(Obj("moneyPoints", null, null, typeof(moneyPoints)), 6);
+        Shown("base", Obj("spherePanel", null, "spherePanel"));
+        Walls(false);
+    }
+
+    static GameObject Body(GameObject go, Vector3 size, bool trigger = false, bool gravity = true)
+    {
+        go.AddComponent<Collider>().size = size;
+        go.GetComponent<Collider>().isTrigger = trigger;
+        Add<Rigidbody>(go, r => r.useGravity = gravity);
+        return go;
+    }
+
+    static GameObject CubePrefabs(out GameObject cubeBreakSmall)
+    {
+        cubeBreakSmall = Obj("cubeBreakSmall", null, null, typeof(bigCube));
+        for (int i = 0; i < 4; i++)
+        {
+            var bit = Body(Shown("cubeBit" + i, cubeBreakSmall, "enemyMini", typeof(cubeEnemyMini)), Vector3.one * 0.4f);
+            bit.transform.localPosition = new Vector3(i % 2 * 0.5f - 0.25f, 0, i / 2 * 0.5f - 0.25f);
+        }
+        return Prefab(cubeBreakSmall);
+    }
+
+    static GameObject Cube(string name, Vector3 at, GameObject cubeBreakSmall)
+    {
+        var cube = Body(Shown(name, null, "enemy"), Vector3.one);
+        cube.transform.position = at;
+        Add<cubeEnemy>(cube, c => { c.cubeBreakSmall = cubeBreakSmall; c.iceMaterial = new Material("ice"); c.cubeRed = new Material("red"); });
+        var push = Body(Obj("pusher", cube, null, typeof(pusher)), Vector3.one * 0.2f);
+        push.layer = 9;
+        Shown("shadowCube", cube);
+        Obj("particleFireCube", cube, null, typeof(ParticleEmitter));
+        return cube;
+    }
+
+    /// <summary>The end screen that ScoreManager drops in when the level is over.</summary>
+    static GameObject EndScreen(bool endless)
+    {
+        var parent = Obj(endless ? "cubeEndParentEndless" : "cubeEndParent");
+        var end = Body(Shown("cubeEnd", parent), Vector3.one * 2);
+        Digits(end, 6);
+        if (endless) Add<endGameEndless>(end);
+        else
+        {
+            foreach (var sign in new[] { "endAwesome", "endFailed", "endGreat", "endOkay", "endPerfect", "starPerfect" }) Shown(sign, end);
+            for (int i = 1; i <= 3; i++) Obj("particle", Shown("star" + i, end, null, typeof(endStars)), null, typeof(ParticleEmitter));
+            Button("buttonNext", end, typeof(nextLevel));
+            Add<endGame>(end);
+        }
+        Button("buttonRestart", end, typeof(buttonRestart));
+        Button("buttonLevelSelect", end, typeof(buttonLevelSelect));
+        Shown("rankBar", end, null, typeof(rankBar));
+        Shown("rankBarGrey", end, null, typeof(rankBarGrey));
+        return Prefab(parent);
+    }
+
+    static GameObject Sphere(string name, playerSphere.PlayerType type)
+    {
+        var sphere = Body(Shown(name, null, "playerSphere"), Vector3.one * 0.5f);
+        sphere.layer = 8;
+        Add<playerSphere>(sphere, p => p.playerType = type);
+        Obj("trail", sphere, null, typeof(TrailRenderer));
+        Shown("shadowSphere", sphere, null, typeof(sphereShadow));
+        if (type == playerSphere.PlayerType.boom) Body(Obj("bulletTimeZone", sphere, null, typeof(boomBulletTime)), Vector3.one * 6, true, false);
+        return Prefab(sphere);
+    }
+
+    static void Level(bool endless)
+    {
+        Managers();
+        Obj("LevelManager", null, null, typeof(LevelManager));
+        var rig = Obj("mainCameraParent", null, "mainCameraParent", typeof(mainCamera), typeof(cameraParent));
+        TouchCamera("Main Camera", rig);
+        var hud = Obj("HUD", rig, "HUD");
+        var menu = Obj("menu", hud);
+        Button("menuPause", menu, typeof(menuPause)); Button("menuClose", menu, typeof(menuPause));
+        Shown("menuBottom", menu); Shown("menuTop", menu);
+        Button("buttonHelp", menu, typeof(buttonHelp));
+        Gaze(typeof(controllerManagerLevel), "controllerManagerLevel");
+        Obj("controllerMap", null, "controllerMap");
+        Obj("powerMeter", null, "powerMeter");
+        Obj("bulletTimeManager", null, "bulletTimeManager", typeof(bulletTime));
+        Add<achieve>(Shown("achievement", null, "achievement"));
+        Shown("achievementText", null, "achievementText");
+
+        var floor = Shown("floor", null, "floor");
+        floor.AddComponent<Collider>().size = new Vector3(60, 1, 80);
+        floor.transform.position = new Vector3(0, -0.5f, 20);
+        Walls(true);
+
+        var lift = Obj("lifter", null, "lifter", typeof(lifter));
+        lift.transform.position = new Vector3(0, -0.35f, 0);
+        Button("flickPad", null, typeof(flickPad)).tag = "flickPad";
+        Button("swipePad", null, typeof(swipePad));
+        Obj("sphereChooser", null, "sphereChooser");
+        var types = new[] { ("Normal", playerSphere.PlayerType.normal), ("Splode", playerSphere.PlayerType.boom), ("Heavy", playerSphere.PlayerType.heavy),
+                            ("Homing", playerSphere.PlayerType.homing), ("Slow", playerSphere.PlayerType.ice), ("Decoy", playerSphere.PlayerType.decoy) };
+        foreach (var (name, type) in types)
+        {
+            var button = Button("button" + name, null);
+            if (type != playerSphere.PlayerType.normal) Shown("digit", button);
+            else { Shown("buttonNormalSplitter", button); Shown("buttonNormalSplitter2", button); }
+            Add<sphereSpawn>(button, s => s.attachedSphere = Sphere("sphere" + name, type));
+            Shown("sphereDummy" + name);
+        }
+
+        var damage = Obj("damage", rig);
+        Shown("damageSphere", damage);
+        Body(Obj("damageLine", damage, "damageLine"), new Vector3(8, 4, 1), true, false).GetComponent<Rigidbody>().isKinematic = true;
+        Add<damageLine>(damage.transform.Find("damageLine").gameObject, d => d.livesShatterGO = Prefab(Obj("livesShatter", null, null, typeof(livesShatter))));
+        var lives = Obj("scoreLives", hud, "scoreLives", typeof(scoreLives));
+        foreach (var part in new[] { "lives1", "lives2", "lives3", "score", "cubes score" }) Shown(part, lives);
+        Digits(lives, 6);
+
+        var scores = Obj("ScoreManager", null, "ScoreManager");
+        for (int i = 0; i < 20; i++) Digits(Obj("scoreFloat" + i, scores, null, typeof(scoreFloatParent), typeof(scoreParent)), 6);
+        Add<ScoreManager>(scores, s => { s.cubeEndParent = EndScreen(false); s.cubeEndParentEndless = EndScreen(true); });
+
+        CubePrefabs(out var breakSmall);
+        if (endless) Obj("endlessSP", null, "endlessSP", typeof(endlessSP));
+        else for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(i * 2 - 2, 0.5f, 12), breakSmall);
+        var tutorialRoot = Obj("tutorial", hud, "tutorial", typeof(tutorial));
+        Shown("tutorialFinger", tutorialRoot);
+        Shown("tutorialLine", Shown("tutorialLine", tutorialRoot));
+        Shown("tutorialArrow", Shown("tutorialLowerLeft", hud));
+        var upperRight = Shown("tutorialUpperRight", hud);
+        Button("buttonConfirm", upperRight, typeof(tutorialButton)); Button("buttonCancel", upperRight, typeof(tutorialButton));
+        Obj("tutorialTextMain", Obj("tutorialText", hud, "tutorialText"), null, typeof(GUIText));
+    }
+}

@@ -101,6 +101,7 @@ public class box : MonoBehaviour {
 		if (Mathf.Abs(releasePos.x - mousePosHoldVector3.x) < 20f && Mathf.Abs(releasePos.y - mousePosHoldVector3.y) < 20f){
 			AudioManager.instance.playButtonSound();
 			GameManager.instance.boxSelected = boxNum;
+			GameManager.instance.currentBox = boxNum;
 			if (boxNum > 0){
 				Application.LoadLevel("LevelSelect");
 			}else if (boxNum < 0){

@@ -84,7 +84,7 @@ public class flickPad : MonoBehaviour {
 			}
 			
 			
-			if(type == 2)
+			if(type == 1 || type == 2)
 			{
 				currentTouchPos = touchPosition;
 				currentTouchPos = Camera.main.ScreenToViewportPoint(currentTouchPos);

@@ -50,7 +50,7 @@ public static partial class Scenes
     {
         var cube = Body(Shown(name, null, "enemy"), Vector3.one);
         cube.transform.position = at;
-        Add<cubeEnemy>(cube, c => { c.cubeBreakSmall = cubeBreakSmall; c.iceMaterial = new Material("ice"); c.cubeRed = new Material("red"); });
+        Add<cubeEnemy>(cube, c => { c.cubeSize = cubeEnemy.CubeSize.small; c.cubeBreakSmall = cubeBreakSmall; c.iceMaterial = new Material("ice"); c.cubeRed = new Material("red"); });
         var push = Body(Obj("pusher", cube, null, typeof(pusher)), Vector3.one * 0.2f);
         push.layer = 9;
         Shown("shadowCube", cube);
@@ -72,6 +72,11 @@ public static partial class Scenes
             Button("buttonNext", end, typeof(nextLevel));
             Add<endGame>(end);
         }
+        var highScore = Obj("cubeHighScoreParent");
+        Body(Shown("cubeHighScore", highScore, null, typeof(endHighScore)), Vector3.one);
+        Shown("shadowHS", highScore, null, typeof(endShadowHS));
+        var hs = Prefab(highScore);
+        foreach (var c in end.GetComponents<MonoBehaviour>()) c.GetType().GetField("cubeHighScoreParent")?.SetValue(c, hs);
         Button("buttonRestart", end, typeof(buttonRestart));
         Button("buttonLevelSelect", end, typeof(buttonLevelSelect));
         Shown("rankBar", end, null, typeof(rankBar));
@@ -130,6 +135,7 @@ public static partial class Scenes
         }
 
         var damage = Obj("damage", rig);
+        damage.transform.position = new Vector3(0, 0, 5);
         Shown("damageSphere", damage);
         Body(Obj("damageLine", damage, "damageLine"), new Vector3(8, 4, 1), true, false).GetComponent<Rigidbody>().isKinematic = true;
         Add<damageLine>(damage.transform.Find("damageLine").gameObject, d => d.livesShatterGO = Prefab(Obj("livesShatter", null, null, typeof(livesShatter))));
@@ -141,9 +147,11 @@ public static partial class Scenes
         for (int i = 0; i < 20; i++) Digits(Obj("scoreFloat" + i, scores, null, typeof(scoreFloatParent), typeof(scoreParent)), 6);
         Add<ScoreManager>(scores, s => { s.cubeEndParent = EndScreen(false); s.cubeEndParentEndless = EndScreen(true); });
 
+        var splosions = Obj("SplosionManager", null, null, typeof(SplosionManager));
+        for (int i = 0; i < 10; i++) Obj("particle", Shown("explosion" + i, splosions, null, typeof(explosion)), null, typeof(ParticleEmitter));
         CubePrefabs(out var breakSmall);
         if (endless) Obj("endlessSP", null, "endlessSP", typeof(endlessSP));
-        else for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(i * 2 - 2, 0.5f, 12), breakSmall);
+        else for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(0, 0.5f, 40 + i * 3), breakSmall);
         var tutorialRoot = Obj("tutorial", hud, "tutorial", typeof(tutorial));
         Shown("tutorialFinger", tutorialRoot);
         Shown("tutorialLine", Shown("tutorialLine", tutorialRoot));

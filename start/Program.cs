@@ -20,24 +20,41 @@ public static class Program
   show NAME                   print a named object's state
   quit";
 
-    public static int Main(string[] args)
+    static Program()
     {
         Scenes.Register();
         Engine.SceneLoaded += name => Console.WriteLine($"scene: {name}");
         PlayerPrefs.Saved += key => saved = key == null ? "(all deleted)" : saved.Split(' ').Contains(key) ? saved : (saved + " " + key).Trim();
+    }
+
+    public static int Main(string[] args)
+    {
         Console.WriteLine($"saves go to {Path.GetFullPath(PlayerPrefs.FilePath)}");
-        Engine.Load("Title");
-        Run(1);
+        Boot();
         TextReader input = args.Length > 0 ? new StringReader(File.ReadAllText(args[0])) : Console.In;
         for (string line; !Engine.QuitRequested && (line = input.ReadLine()) != null;)
         {
             if (args.Length > 0) Console.WriteLine("> " + line);
-            try { if (!Command(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries))) break; }
-            catch (ArgumentException e) { Console.WriteLine(e.Message); }
-            catch (Exception e) when (e is FormatException or IndexOutOfRangeException) { Console.WriteLine(Help); }
+            if (!Play(line)) break;
         }
         if (Engine.QuitRequested) Console.WriteLine("the game quit");
         return 0;
+    }
+
+    /// <summary>Starts the game as the host does: the first scene, Title, and its first frame.</summary>
+    public static void Boot()
+    {
+        Engine.Load("Title");
+        Run(1);
+    }
+
+    /// <summary>Runs one typed command; false for quit.</summary>
+    public static bool Play(string line)
+    {
+        try { return Command(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+        catch (ArgumentException e) { Console.WriteLine(e.Message); }
+        catch (Exception e) when (e is FormatException or IndexOutOfRangeException) { Console.WriteLine(Help); }
+        return true;
     }
 
     static string saved = "";

@@ -23,10 +23,11 @@ public static partial class Scenes
     static GameObject Managers()
     {
         var gm = Prefab(Obj("GameManager", null, null, typeof(GameManager)));
-        var am = Prefab(Obj("AudioManager", null, null, typeof(AudioManager)));
+        var am = Obj("AudioManager", null, null, typeof(AudioManager));
         foreach (var sound in "achievementSound boomExplosionSound buttonCancelSound buttonSound decoyHeartSound homingLockSound iceStartSound lifterSound sphereLaunchHeavySound sphereLaunchSound splitterSound titleMusic".Split(' ')
             .Concat(new[] { "buySound", "cooldownCompleteSound", "cubeExplosionSound", "cubeGiantSound", "cubeLargeSound", "damageSound", "iceCubeSound", "sphereBounceHeavySound", "sphereBounceSound", "starBlingSound" }.SelectMany(s => new[] { s + 1, s + 2, s + 3 })))
             Add<AudioSource>(Obj(sound, am), a => a.clip = new AudioClip { name = sound });
+        Prefab(am);
         var boot = Obj("bootstrap");
         Add<bootstrap>(boot, b => { b.GameManager = gm; b.AudioManagerz = am; });
         return boot;

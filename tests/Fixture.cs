@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,8 +15,19 @@ public abstract class GameTest : IDisposable
     {
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefsFile);
         Engine.Reset();
-        Scenes.Register();
     }
+
+    /// <summary>Typed commands, run as the start runs them.</summary>
+    protected static void Play(params string[] lines) { foreach (var line in lines) Program.Play(line); }
+
+    /// <summary>From a fresh start to a scene, the way a player gets there on a first run.</summary>
+    protected static void StartAndPlay(params string[] lines)
+    {
+        Program.Boot();
+        Play(lines);
+    }
+
+    protected static GameObject Named(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 
     public void Dispose() => File.Delete(prefsFile);
 

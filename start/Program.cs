@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Program
 {
     const string Help = @"commands:
-  tap NAME                    touch begin and end on the named object
+  tap NAME                    touch begin and end on the named object (NAME may hold spaces)
   touch begin|move|end NAME   one touch phase on the named object
   touch begin|move|end X Y    one touch phase at a screen point (pixels, origin bottom left)
   swipe NAME DX DY            touch begin on NAME, move by DX DY pixels over 5 frames, end there
@@ -74,7 +74,7 @@ public static class Program
         {
             case "quit": return false;
             case "frames": Run(int.Parse(w[1])); break;
-            case "tap": Touch(TouchPhase.Began, At(w[1])); Touch(TouchPhase.Ended, At(w[1])); break;
+            case "tap": var name = string.Join(" ", w.Skip(1)); Touch(TouchPhase.Began, At(name)); Touch(TouchPhase.Ended, At(name)); break;
             case "touch":
                 var phase = w[1] == "begin" ? TouchPhase.Began : w[1] == "move" ? TouchPhase.Moved : TouchPhase.Ended;
                 Touch(phase, w.Length > 3 ? new Vector2(float.Parse(w[2]), float.Parse(w[3])) : At(w[2]));
@@ -88,7 +88,7 @@ public static class Program
             case "tilt": Input.acceleration = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3])); Run(1); break;
             case "escape": Input.Up.Add("Escape"); Run(1); break;
             case "button": Input.Down.Add(w[1]); Run(1); Input.Up.Add(w[1]); Run(1); break;
-            case "show": Console.WriteLine(Show(w[1])); break;
+            case "show": Console.WriteLine(Show(string.Join(" ", w.Skip(1)))); break;
             default: Console.WriteLine(Help); break;
         }
         return true;
@@ -102,7 +102,9 @@ public static class Program
         Run(1);
     }
 
-    static GameObject Named(string name) => Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy)
+    /// <summary>The active object of that name; a touchable one, then a shown one, comes first where names repeat.</summary>
+    static GameObject Named(string name) => Engine.Objects.Where(g => g.name == name && g.activeInHierarchy)
+        .OrderBy(g => g.GetComponent<Collider>() != null ? 0 : g.GetComponent<Renderer>() != null ? 1 : 2).FirstOrDefault()
         ?? throw new ArgumentException($"no active object named {name}");
 
     /// <summary>The screen point where the named object shows through the camera that routes touches.</summary>
@@ -111,7 +113,10 @@ public static class Program
         var go = Named(name);
         var center = go.GetComponent<Collider>()?.bounds.center ?? go.transform.position;
         var camera = Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<touchManager>() != null).Select(g => g.GetComponent<Camera>()).FirstOrDefault() ?? Camera.main;
-        return camera.WorldToScreenPoint(center);
+        Vector2 point = camera.WorldToScreenPoint(center);
+        if (!Physics.Raycast(camera.ScreenPointToRay(point), out var hit, 100) || hit.collider.gameObject != go)
+            Console.WriteLine($"{name} can't be touched there: " + (hit.collider != null ? $"{hit.collider.name} is in front" : "the touch ray misses it"));
+        return point;
     }
 
     static string Show(string name)

@@ -81,6 +81,20 @@ public static partial class Scenes
         MenuCamera("mainCamera");
         Gaze(typeof(controllerManager), "controllerManager");
         Obj("exitButtonsLeft", null, "exitButtonsLeft"); Obj("exitButtonsRight", null, "exitButtonsRight");
+        Obj("LevelManager", null, null, typeof(LevelManager));
+        Body(Shown("credits", null, null, typeof(credits)), Vector3.one * 2, false, false).GetComponent<Rigidbody>().isKinematic = true;
+        var end = Obj("theEndParent", null, null, typeof(theEndParent));
+        CubePrefabs(out var breakSmall);
+        foreach (var letter in new[] { "title t", "title h", "title e" })
+        {
+            var cube = Cube(letter, new Vector3(0, 0.5f, 8), breakSmall);
+            cube.transform.SetParent(end.transform);
+            cube.AddComponent<theEnd>();
+        }
+        Add<logoTitle>(Body(Shown("logo", null, "titleLogo"), Vector3.one * 2));
+        var floor = Shown("floor", null, "floor");
+        floor.AddComponent<Collider>().size = new Vector3(60, 1, 80);
+        floor.transform.position = new Vector3(0, -0.5f, 20);
     }
 
     static void BoxSelect()

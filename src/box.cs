@@ -111,7 +111,10 @@ public class box : MonoBehaviour {
 	}
 
 	void OnTouchDrag(){
-
+		float dragX = (Input.touchCount > 0) ? Input.GetTouch(0).position.x : Input.mousePosition.x;
+		if (Mathf.Abs(dragX - mousePosHold) >= 20f){
+			BS.Drag((dragX > mousePosHold) ? "right" : "left");
+		}
 	}
 
 	void OnCollisionEnter(Collision otherObject){

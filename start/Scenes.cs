@@ -108,6 +108,7 @@ public static partial class Scenes
         for (int n = 1; n <= 4; n++)
         {
             var b = Button("box" + n, slider, typeof(box));
+            b.transform.localPosition = new Vector3(8.1f * (n - 1), 0, 0);
             b.GetComponent<box>().boxNum = n;
             Shown("highlight", b);
             Digits(Obj("boxScore", b, null, typeof(boxScore)), 6);
@@ -115,6 +116,7 @@ public static partial class Scenes
             Digits(Obj("perfectCount", b, null, typeof(twoDigitCount)), 2);
         }
         var endless = Button("boxEndless", slider, typeof(box));
+        endless.transform.localPosition = new Vector3(-8.1f, 0, 0);
         endless.GetComponent<box>().boxNum = -1;
         Shown("highlight", endless);
         Digits(Obj("boxScore", endless, null, typeof(boxScore)), 6);

@@ -22,9 +22,38 @@ public static partial class Scenes
             else Add<levelBox>(cube, b => b.subLevel = n.ToString());
         }
         Button("buttonBack", null, typeof(buttonBack));
-        Digits(Obj("moneyPoints", null, null, typeof(moneyPoints)), 6);
-        Shown("base", Obj("spherePanel", null, "spherePanel"));
+        Shop();
         Walls(false);
+    }
+
+    /// <summary>The sphere shop of the level select scenes, on the panel that buttonPressY raises.</summary>
+    static void Shop()
+    {
+        var panel = Obj("spherePanel", null, "spherePanel");
+        Shown("base", panel);
+        Shown("highlight", Button("buttonPressY", panel, typeof(buttonPressY)));
+        var shop = Obj("shop", panel);
+        var row = Obj("buttons", shop);
+        foreach (var name in new[] { "buttonNormal", "buttonSplode", "buttonHeavy", "buttonHoming", "buttonSlow", "buttonDecoy" })
+        {
+            var button = Button(name, row);
+            foreach (var part in new[] { "sphereCount", "buyPrice", "buttonNormalSplitter", "buttonNormalSplitter2" }) Shown(part, button);
+            var unlock = Shown("unlock", button);
+            Shown("unlockBlue", unlock); Shown("unlockBlue2", unlock);
+            button.AddComponent<buySphere>();
+        }
+        Digits(Obj("moneyPoints", row, null, typeof(moneyPoints)), 6);
+        var boxes = Obj("confirmBoxes", shop);
+        foreach (var kind in new[] { "Splitter3", "Splitter5", "Splode", "Heavy", "Homing", "Slow", "Decoy" }) Shown("confirmBox" + kind, boxes);
+        Shown("confirmBox", shop, null, typeof(confirmBg));
+        Button("buttonConfirm", shop, typeof(buyConfirm));
+        Button("buttonCancel", shop);
+        Shown("confirmButtonsRight", shop);
+        Button("buttonClose", Obj("confirmButtonsLeft", shop), typeof(closeConfirm));
+        foreach (var text in new[] { "textHeader_a", "textBody_a", "textPrompt" }) Obj(text, null, null, typeof(UnityEngine.UI.Text));
+        Obj("confirmBoxesText", null, "confirmBoxesText");
+        Add<achieve>(Shown("achievement", null, "achievement"));
+        Shown("achievementText", null, "achievementText");
     }
 
     static GameObject Body(GameObject go, Vector3 size, bool trigger = false, bool gravity = true)

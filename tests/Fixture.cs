@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +16,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefsFile);
-        Engine.Reset();
+        Restart();
     }
 
     /// <summary>Typed commands, run as the start runs them.</summary>
@@ -31,6 +33,17 @@ public abstract class GameTest : IDisposable
 
     public void Dispose() => File.Delete(prefsFile);
 
-    /// <summary>A restart of the program: every object goes and PlayerPrefs is read again from the file.</summary>
-    protected static void Restart() => Engine.Reset();
+    /// <summary>The game's static fields as the program starts, taken before any test runs game code.</summary>
+    static readonly (FieldInfo field, object value)[] statics = typeof(GameManager).Assembly.GetTypes()
+        .Where(t => typeof(MonoBehaviour).IsAssignableFrom(t))
+        .Select(t => { RuntimeHelpers.RunClassConstructor(t.TypeHandle); return t; })
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+        .Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
+
+    /// <summary>A restart of the program: every object goes, the game's static fields start over and PlayerPrefs is read again from the file.</summary>
+    protected static void Restart()
+    {
+        Engine.Reset();
+        foreach (var (field, value) in statics) field.SetValue(null, value is Array a ? a.Clone() : value);
+    }
 }

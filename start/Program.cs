@@ -114,7 +114,7 @@ public static class Program
         var center = go.GetComponent<Collider>()?.bounds.center ?? go.transform.position;
         var camera = Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<touchManager>() != null).Select(g => g.GetComponent<Camera>()).FirstOrDefault() ?? Camera.main;
         Vector2 point = camera.WorldToScreenPoint(center);
-        if (!Physics.Raycast(camera.ScreenPointToRay(point), out var hit, 100) || hit.collider.gameObject != go)
+        if (!Physics.Raycast(camera.ScreenPointToRay(point), out var hit, 100, 1 << 11 | 1 << 12) || hit.collider.gameObject != go)
             Console.WriteLine($"{name} can't be touched there: " + (hit.collider != null ? $"{hit.collider.name} is in front" : "the touch ray misses it"));
         return point;
     }

@@ -113,14 +113,36 @@ public static partial class Scenes
         return Prefab(parent);
     }
 
+    /// <summary>Eight pieces that boomBreak throws apart.</summary>
+    static GameObject Pieces(string name, Type type)
+    {
+        var pieces = Obj(name, null, null, type);
+        for (int i = 0; i < 8; i++) Body(Shown("piece" + i, pieces), Vector3.one * 0.25f).layer = 9;
+        return Prefab(pieces);
+    }
+
     static GameObject Sphere(string name, playerSphere.PlayerType type)
     {
         var sphere = Body(Shown(name, null, "playerSphere"), Vector3.one * 0.5f);
         sphere.layer = 8;
-        Add<playerSphere>(sphere, p => p.playerType = type);
+        var iced = Prefab(Obj("particleIced", null, null, typeof(ParticleEmitter)));
+        var blast = Prefab(Body(Shown("sphereExplosion", null, "sphereExplosion", typeof(sphereExplosion)), Vector3.one, false, false));
+        blast.GetComponent<Rigidbody>().isKinematic = true;
+        var ice = Body(Shown("icePatch", null, null, typeof(icePatch)), new Vector3(1, 1, 0.2f), true, false);
+        ice.GetComponent<Rigidbody>().isKinematic = true;
+        ice.GetComponent<icePatch>().particleIcedPrefab = iced;
+        Obj("particle", ice, null, typeof(ParticleEmitter));
+        Add<playerSphere>(sphere, p =>
+        {
+            p.playerType = type; p.boomBreak = Pieces("boomBreak", typeof(boomBreak)); p.sphereExplosion = blast; p.homingBreak = Pieces("homingBreak", typeof(boomBreak));
+            p.heavyBreak = Pieces("heavyBreak", typeof(boomBreak)); p.decoyBreak = Pieces("decoyBreak", typeof(boomBreak)); p.icePatch = Prefab(ice); p.particleIcedPrefab = iced;
+        });
         Obj("trail", sphere, null, typeof(TrailRenderer));
         Shown("shadowSphere", sphere, null, typeof(sphereShadow));
-        if (type == playerSphere.PlayerType.boom) Body(Obj("bulletTimeZone", sphere, null, typeof(boomBulletTime)), Vector3.one * 6, true, false);
+        if (type == playerSphere.PlayerType.boom) { Body(Obj("bulletTimeZone", sphere, null, typeof(boomBulletTime)), Vector3.one * 6, true, false); sphere.AddComponent<sphereSplode>(); }
+        if (type == playerSphere.PlayerType.homing) Body(Obj("lockOn", sphere, null, typeof(sphereLockOn)), Vector3.one * 8, true, false).GetComponent<Rigidbody>().isKinematic = true;
+        if (type == playerSphere.PlayerType.decoy)
+            Add<decoy>(sphere, d => { d.heart = Prefab(Shown("heart", null, null, typeof(spinHeart))); d.decoyBreak = Pieces("decoyBreak", typeof(boomBreak)); d.explosion = blast; });
         return Prefab(sphere);
     }
 
@@ -143,14 +165,18 @@ public static partial class Scenes
         Shown("achievementText", null, "achievementText");
 
         var floor = Shown("floor", null, "floor");
-        floor.AddComponent<Collider>().size = new Vector3(60, 1, 80);
-        floor.transform.position = new Vector3(0, -0.5f, 20);
+        floor.AddComponent<Collider>().size = new Vector3(60, 1, 60);
+        floor.transform.position = new Vector3(0, -0.5f, 32);
         Walls(true);
 
         var lift = Obj("lifter", null, "lifter", typeof(lifter));
         lift.transform.position = new Vector3(0, -0.35f, 0);
+        var platform = lift.AddComponent<Collider>();
+        (platform.center, platform.size) = (new Vector3(0, -1.3f, 0), new Vector3(1, 0.2f, 1));
         Button("flickPad", null, typeof(flickPad)).tag = "flickPad";
-        Button("swipePad", null, typeof(swipePad));
+        var normal = Sphere("sphereNormal", playerSphere.PlayerType.normal);
+        Add<swipePad>(Button("swipePad", null), p => p.splitClone = normal);
+        GameObject.Find("controllerManagerLevel").GetComponent<controllerManagerLevel>().splitClone = normal;
         Obj("sphereChooser", null, "sphereChooser");
         var types = new[] { ("Normal", playerSphere.PlayerType.normal), ("Splode", playerSphere.PlayerType.boom), ("Heavy", playerSphere.PlayerType.heavy),
                             ("Homing", playerSphere.PlayerType.homing), ("Slow", playerSphere.PlayerType.ice), ("Decoy", playerSphere.PlayerType.decoy) };
@@ -159,7 +185,7 @@ public static partial class Scenes
             var button = Button("button" + name, null);
             if (type != playerSphere.PlayerType.normal) Shown("digit", button);
             else { Shown("buttonNormalSplitter", button); Shown("buttonNormalSplitter2", button); }
-            Add<sphereSpawn>(button, s => s.attachedSphere = Sphere("sphere" + name, type));
+            Add<sphereSpawn>(button, s => s.attachedSphere = type == playerSphere.PlayerType.normal ? normal : Sphere("sphere" + name, type));
             Shown("sphereDummy" + name);
         }
 

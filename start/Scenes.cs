@@ -22,6 +22,7 @@ public static partial class Scenes
 
     static GameObject Managers()
     {
+        slot = 0;
         var gm = Prefab(Obj("GameManager", null, null, typeof(GameManager)));
         var am = Obj("AudioManager", null, null, typeof(AudioManager));
         foreach (var sound in "achievementSound boomExplosionSound buttonCancelSound buttonSound decoyHeartSound homingLockSound iceStartSound lifterSound sphereLaunchHeavySound sphereLaunchSound splitterSound titleMusic".Split(' ')

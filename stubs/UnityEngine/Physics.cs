@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine API: Rigidbody, Collider, Collision, RaycastHit and Physics.
 // Not a physics engine: bodies move by their velocity under gravity, stop against colliders
-// that have no moving body, and the collision and trigger messages go out when two colliders'
+// that have no moving body (sliding to rest on top of them), and the collision and trigger messages go out when two colliders'
 // bounds (axis-aligned boxes) first overlap, stay overlapping and part.
 using System;
 using System.Collections.Generic;
@@ -141,7 +141,7 @@ namespace UnityEngine
                 var own = body.GetComponent<Collider>();
                 if (own != null && !own.isTrigger)
                     foreach (var wall in colliders.Where(c => !c.isTrigger && !Moving(c.attachedRigidbody) && !Ignored(own, c) && own.bounds.Intersects(c.bounds)))
-                        PushOut(body, own.bounds, wall.bounds);
+                        PushOut(body, own.bounds, wall.bounds, dt);
                 body.stillSteps = body.velocity.magnitude < 0.1f ? body.stillSteps + 1 : 0;
                 if (body.stillSteps > 10) { body.sleeping = true; body.velocity = Vector3.zero; }
             }
@@ -162,7 +162,8 @@ namespace UnityEngine
         }
 
 
-        static void PushOut(Rigidbody body, Bounds own, Bounds wall)
+        /// <summary>Moves a body out of a wall along the shortest way and stops its motion into it; a body resting on top slows by friction.</summary>
+        static void PushOut(Rigidbody body, Bounds own, Bounds wall, float dt)
         {
             float[] push = { wall.max.x - own.min.x, own.max.x - wall.min.x, wall.max.y - own.min.y, own.max.y - wall.min.y, wall.max.z - own.min.z, own.max.z - wall.min.z };
             int k = Array.IndexOf(push, push.Min());
@@ -170,6 +171,7 @@ namespace UnityEngine
             float sign = k % 2 == 0 ? 1 : -1;
             body.transform.position += axis * (sign * push[k]);
             if (Vector3.Dot(body.velocity, axis) * sign < 0) body.velocity -= axis * Vector3.Dot(body.velocity, axis);
+            if (k == 2) body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z) * Math.Max(0, 1 - 2 * dt) + Vector3.up * body.velocity.y;
         }
 
         static void Send((Collider a, Collider b) pair, string phase)

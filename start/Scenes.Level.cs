@@ -205,7 +205,12 @@ public static partial class Scenes
         var splosions = Obj("SplosionManager", null, null, typeof(SplosionManager));
         for (int i = 0; i < 10; i++) Obj("particle", Shown("explosion" + i, splosions, null, typeof(explosion)), null, typeof(ParticleEmitter));
         CubePrefabs(out var breakSmall);
-        if (endless) Obj("endlessSP", null, "endlessSP", typeof(endlessSP));
+        if (endless)
+        {
+            var cube = Prefab(Cube("cubeSmall", Vector3.zero, breakSmall));
+            Add<EndlessManager>(Obj("EndlessManager"), m => m.cubeSmall = m.cubeFire = m.cubeGhost = m.cubeLarge = m.cubeHeavyLarge = m.cubeHeavySmall = m.cubeShielder = cube);
+            for (int i = 0; i < 3; i++) Obj("endlessSP" + i, null, "endlessSP", typeof(endlessSP)).transform.position = new Vector3(i * 3 - 3, 0.5f, 40);
+        }
         else for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(0, 0.5f, 40 + i * 3), breakSmall);
         var tutorialRoot = Obj("tutorial", hud, "tutorial", typeof(tutorial));
         Shown("tutorialFinger", tutorialRoot);

@@ -155,8 +155,8 @@ public static partial class Scenes
         var hud = Obj("HUD", rig, "HUD");
         var menu = Obj("menu", hud);
         Button("menuPause", menu, typeof(menuPause)); Button("menuClose", menu, typeof(menuPause));
-        Shown("menuBottom", menu); Shown("menuTop", menu);
-        Button("buttonHelp", menu, typeof(buttonHelp));
+        Shown("menuTop", menu);
+        Button("buttonHelp", Shown("menuBottom", menu), typeof(buttonHelp));
         Gaze(typeof(controllerManagerLevel), "controllerManagerLevel");
         Obj("controllerMap", null, "controllerMap");
         Obj("powerMeter", null, "powerMeter");

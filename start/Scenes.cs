@@ -93,6 +93,7 @@ public static partial class Scenes
             cube.AddComponent<theEnd>();
         }
         Add<logoTitle>(Body(Shown("logo", null, "titleLogo"), Vector3.one * 2));
+        Button("buttonDeleteAll", null, typeof(buttonDeleteAll));
         var floor = Shown("floor", null, "floor");
         floor.AddComponent<Collider>().size = new Vector3(60, 1, 80);
         floor.transform.position = new Vector3(0, -0.5f, 20);

@@ -1,0 +1,48 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : GameTest
+{
+    static readonly string[] ToLevel = { "tap controlSwipe", "tap titlePlay", "tap box1", "frames 20", "tap cube1", "frames 100" };
+
+    [Fact]
+    public void TheFirstLevelRunsTheTutorialUntilItIsClosedAndHelpStartsItAgain()
+    {
+        StartAndPlay(ToLevel);
+        Assert.True(mainCamera.isTutOn);
+        Assert.False(Named("menuPause").GetComponent<Renderer>().enabled);
+        Play("tap buttonCancel");
+        Assert.Equal(0, LevelManager.tutorialStep);
+        Assert.True(Named("menuPause").GetComponent<Renderer>().enabled);
+        Play("tap menuPause", "frames 60", "tap buttonHelp", "frames 5");
+        Assert.True(mainCamera.isTutOn);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void PauseStopsTimeAndLowersTheAchievementDisplayUntilClosed()
+    {
+        StartAndPlay(ToLevel);
+        Play("tap buttonCancel");
+        float y = Named("achievement").transform.localPosition.y;
+        Play("tap menuPause", "frames 60");
+        Assert.Equal((0f, true, true), (Time.timeScale, mainCamera.isMenuOn, GameObject.Find("bulletTimeManager").GetComponent<bulletTime>().isMenuOpen));
+        Assert.Equal(y - 50, Named("achievement").transform.localPosition.y);
+        Play("tap menuClose", "frames 60");
+        Assert.Equal((1f, false), (Time.timeScale, mainCamera.isMenuOn));
+        Assert.Equal(y, Named("achievement").transform.localPosition.y);
+    }
+
+    [Fact]
+    public void DeleteAllWipesSavedProgress()
+    {
+        GameManager.instance.LevelStars[1] = 3;
+        GameManager.instance.totalMoneyPoints = 500;
+        GameManager.instance.SaveGame();
+        Restart();
+        StartAndPlay("tap buttonInfo", "frames 2", "tap buttonDeleteAll");
+        Assert.Equal((0, 0), (GameManager.instance.LevelStars[1], GameManager.instance.totalMoneyPoints));
+        Restart();
+        Assert.False(PlayerPrefs.HasKey("saveGame"));
+    }
+}

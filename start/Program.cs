@@ -127,9 +127,13 @@ public static class Program
         var text = go.GetComponent<GUIText>()?.text ?? go.GetComponent<UnityEngine.UI.Text>()?.text;
         var digits = string.Concat(Enumerable.Range(1, 6).Reverse().Select(i => go.transform.Find("s" + i))
             .Where(t => t != null && t.GetComponent<Renderer>().enabled).Select(t => Digit(t.GetComponent<MeshFilter>().sharedMesh.uv[0].x)));
-        return $"{name}: position {go.transform.position} active {go.activeInHierarchy}" + (r != null ? $" shown {r.enabled}" : "")
-            + (text != null ? $" text \"{text}\"" : "") + (digits != "" ? $" digits {digits}" : "");
+        var parts = string.Join(", ", go.transform.children().Where(t => !t.name.StartsWith("s") || t.name.Length > 2)
+            .Where(t => t.GetComponent<Renderer>()?.enabled == true && t.gameObject.activeInHierarchy).Select(t => t.name));
+        return $"{name}: position {go.transform.position} turned {go.transform.eulerAngles} active {go.activeInHierarchy}" + (r != null ? $" shown {r.enabled}" : "")
+            + (text != null ? $" text \"{text}\"" : "") + (digits != "" ? $" digits {digits}" : "") + (parts != "" ? $" showing {parts}" : "");
     }
+
+    static System.Collections.Generic.IEnumerable<Transform> children(this Transform t) => t.Cast<Transform>();
 
     /// <summary>The digit a digit mesh shows: its uv shift over the step of the display it belongs to.</summary>
     static string Digit(float shift)

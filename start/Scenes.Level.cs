@@ -217,7 +217,9 @@ public static partial class Scenes
         Shown("tutorialLine", Shown("tutorialLine", tutorialRoot));
         Shown("tutorialArrow", Shown("tutorialLowerLeft", hud));
         var upperRight = Shown("tutorialUpperRight", hud);
-        Button("buttonConfirm", upperRight, typeof(tutorialButton)); Button("buttonCancel", upperRight, typeof(tutorialButton));
+        upperRight.transform.localPosition = new Vector3(6, -4, 0);
+        Button("buttonConfirm", upperRight, typeof(tutorialButton)).transform.localPosition = new Vector3(-0.5f, 0, 0);
+        Button("buttonCancel", upperRight, typeof(tutorialButton)).transform.localPosition = new Vector3(0.5f, 0, 0);
         Obj("tutorialTextMain", Obj("tutorialText", hud, "tutorialText"), null, typeof(GUIText));
     }
 }

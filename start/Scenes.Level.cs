@@ -211,7 +211,11 @@ public static partial class Scenes
             Add<EndlessManager>(Obj("EndlessManager"), m => m.cubeSmall = m.cubeFire = m.cubeGhost = m.cubeLarge = m.cubeHeavyLarge = m.cubeHeavySmall = m.cubeShielder = cube);
             for (int i = 0; i < 3; i++) Obj("endlessSP" + i, null, "endlessSP", typeof(endlessSP)).transform.position = new Vector3(i * 3 - 3, 0.5f, 40);
         }
-        else for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(0, 0.5f, 40 + i * 3), breakSmall);
+        else
+        {
+            for (int i = 0; i < 3; i++) Cube("cube" + i, new Vector3(0, 0.5f, 40 + i * 3), breakSmall);
+            Hazards(breakSmall);
+        }
         var tutorialRoot = Obj("tutorial", hud, "tutorial", typeof(tutorial));
         Shown("tutorialFinger", tutorialRoot);
         Shown("tutorialLine", Shown("tutorialLine", tutorialRoot));
@@ -221,5 +225,14 @@ public static partial class Scenes
         Button("buttonConfirm", upperRight, typeof(tutorialButton)).transform.localPosition = new Vector3(-0.5f, 0, 0);
         Button("buttonCancel", upperRight, typeof(tutorialButton)).transform.localPosition = new Vector3(0.5f, 0, 0);
         Obj("tutorialTextMain", Obj("tutorialText", hud, "tutorialText"), null, typeof(GUIText));
+
+        var bottom = menu.transform.Find("menuBottom").gameObject;
+        Button("buttonSound", bottom, typeof(buttonSound));
+        Button("buttonSwipeOrTilt", bottom, typeof(buttonSwipeOrTilt));
+        Button("buttonCalibrateInvert", bottom, typeof(buttonCalibrateInvert)).tag = "buttonCalibrate";
+        foreach (var icon in "menuSoundOn menuMusicOn menuSwipeOn menuTiltOn menuCalibrate menuSwipe menuInvert menuCalibrateText menuInvertText".Split(' ')) Shown(icon, bottom);
+        var calibration = Obj("calibrating", hud, null, typeof(calibrating));
+        foreach (var piece in new[] { "calibrating1", "calibrating2", "calibrating3" }) Shown(piece, calibration).transform.localEulerAngles = new Vector3(0, 90, 0);
+        Shown("calibratingCircle", calibration);
     }
 }

@@ -45,4 +45,19 @@ public class MenuTests : GameTest
         Restart();
         Assert.False(PlayerPrefs.HasKey("saveGame"));
     }
+
+    [Fact]
+    public void TheCalibrationHoldsTimeAtTheStartAndThePauseMenuSwitchesAndSavesTheControls()
+    {
+        StartAndPlay("tap controlSwipe", "tap titlePlay", "tap box1", "frames 20", "tap cube1", "frames 5");
+        Assert.Equal(0f, Time.timeScale);
+        Play("frames 95");
+        Assert.Equal((null, 1f), (GameObject.Find("calibrating"), Time.timeScale));
+        Play("tap buttonCancel", "tap menuPause", "frames 30", "tap buttonSwipeOrTilt");
+        Assert.Equal((0, true, true), (GameManager.instance.swipeOrTilt, Named("menuTiltOn").GetComponent<Renderer>().enabled, Named("menuCalibrate").GetComponent<Renderer>().enabled));
+        Play("tap buttonSwipeOrTilt", "tap buttonCalibrateInvert");
+        Assert.True(Named("menuSwipe").GetComponent<Renderer>().enabled);
+        Restart();
+        Assert.Equal(2, GameManager.instance.swipeOrTilt);
+    }
 }

@@ -1,0 +1,70 @@
+// What the levels hold beside the plain layout's cubes: the last level of each box has the boss and
+// its four launchers, the other levels of box 1 have the cubes alone, and those of the later boxes
+// have one field of the spawner, shielder, meteor, pads, portal, maze walls and magnet.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Hazards(GameObject cubeBreakSmall)
+    {
+        string level = Application.loadedLevelName;
+        if (level.EndsWith("_10")) { Boss(); return; }
+        if (level.StartsWith("Level1_")) return;
+
+        var small = Prefab(Cube("cubeSmall", Vector3.zero, cubeBreakSmall));
+        Add<cubeSpawner>(Obj("cubeSpawner"), s => s.cubeSmall = s.cubeFire = s.cubeGhost = s.cubeHeavyLarge = s.cubeHeavySmall = s.cubeLarge = s.cubeShielder = s.cubeGiant = small)
+            .transform.position = new Vector3(4, 0.5f, 44);
+
+        var shield = Body(Shown("cubeShield", null, null, typeof(cubeShield)), new Vector3(3, 2, 0.2f), true, false);
+        shield.GetComponent<Rigidbody>().isKinematic = true;
+        var shielder = Cube("cubeShielder", new Vector3(-4, 0.5f, 36), cubeBreakSmall);
+        var enemy = shielder.GetComponent<cubeEnemy>();
+        (enemy.cubeSize, enemy.cubeShield) = (cubeEnemy.CubeSize.shielder, Prefab(shield));
+        Add<cubeShielder>(shielder, s => s.cubeShield = shield);
+
+        var meteorGO = Obj("meteor", null, null, typeof(meteor));
+        meteorGO.transform.position = new Vector3(0, 12, 30);
+        for (int i = 0; i < 7; i++)
+        {
+            var bit = Cube("meteorBit" + i, new Vector3(i - 3, 12, 30), cubeBreakSmall);
+            bit.GetComponent<cubeEnemy>().cubeState = cubeEnemy.CubeState.still;
+            bit.transform.SetParent(meteorGO.transform);
+        }
+
+        Body(Shown("popPad", null, null, typeof(popPad)), new Vector3(2, 0.2f, 2), true, false).transform.position = new Vector3(-8, 1.3f, 30);
+        Body(Shown("popPadVolcano", null, null, typeof(popPadVolcano)), new Vector3(2, 0.2f, 2), true, false).transform.position = new Vector3(8, 0.5f, 30);
+        foreach (var pad in new[] { "popPad", "popPadVolcano" }) GameObject.Find(pad).GetComponent<Rigidbody>().isKinematic = true;
+
+        Add<portpitIn>(Body(Shown("portpitIn1"), new Vector3(5, 1, 5), true, false), p => p.targetNumber = "1").transform.position = new Vector3(-10, 0, 20);
+        Obj("portpitTarget1", null, null, typeof(portpitTarget)).transform.position = new Vector3(10, 0, 20);
+
+        var row = Add<mazeRow>(Obj("mazeRow"), r => (r.leftLimit, r.rightLimit) = (-6, 6)).gameObject;
+        row.transform.position = new Vector3(0, 0, 15);
+        Wall("mazeShield1", typeof(mazeShield1), row).transform.localPosition = new Vector3(0, 1, 0);
+        Wall("mazeShield2", typeof(mazeShield2), null).transform.position = new Vector3(-6, 1, 25);
+
+        var spinner = Obj("magnetParent");
+        spinner.transform.position = new Vector3(12, 1, 35);
+        Wall("magnet", typeof(magnet), spinner).transform.localPosition = new Vector3(3, 0, 0);
+        Wall("magnetField", typeof(magnetField), spinner).GetComponent<Collider>().size = Vector3.one * 10;
+    }
+
+    /// <summary>A still trigger wall that spheres run into.</summary>
+    static GameObject Wall(string name, System.Type type, GameObject parent)
+    {
+        var wall = Body(Shown(name, parent, null, type), new Vector3(3, 2, 0.2f), true, false);
+        wall.GetComponent<Rigidbody>().isKinematic = true;
+        return wall;
+    }
+
+    /// <summary>The boss face, parts M1..M4, L1, L3, R1, R3, and the launchers that it loads with the level's cubes.</summary>
+    static void Boss()
+    {
+        var face = Obj("boss");
+        face.transform.position = new Vector3(0, 6, 60);
+        foreach (var part in new[] { "M1", "M2", "M3", "M4", "L1", "L3", "R1", "R3" }) Shown(part, face);
+        face.AddComponent<boss>();
+        for (int i = 1; i <= 4; i++)
+            Add<launcher>(Shown("launcher" + i), l => l.poofParticle = Prefab(Obj("poof", null, null, typeof(ParticleEmitter)))).transform.position = new Vector3(i * 6 - 15, 0, 50);
+    }
+}

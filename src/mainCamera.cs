@@ -134,8 +134,9 @@ public class mainCamera : MonoBehaviour {
 			){
 			
 		}
-		else if(Application.loadedLevelName == "BoxSelect"){
-			
+		else if(Application.loadedLevelName == "BoxSelect" || Application.loadedLevelName == "Credits"){
+			achieveBack = GameObject.Find("achieveBack");
+			AB = (achieveBack)achieveBack.GetComponent("achieveBack");
 		}
 		else if(levelName.Contains("Level") || levelName.Contains("Endless")){
 			// LevelSelect and LevelSelectEndless also contain "Level", so the earlier branches

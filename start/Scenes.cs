@@ -94,6 +94,7 @@ public static partial class Scenes
         }
         Add<logoTitle>(Body(Shown("logo", null, "titleLogo"), Vector3.one * 2));
         Button("buttonDeleteAll", null, typeof(buttonDeleteAll));
+        Achievements();
         var floor = Shown("floor", null, "floor");
         floor.AddComponent<Collider>().size = new Vector3(60, 1, 80);
         floor.transform.position = new Vector3(0, -0.5f, 20);
@@ -123,8 +124,16 @@ public static partial class Scenes
         Shown("highlight", endless);
         Digits(Obj("boxScore", endless, null, typeof(boxScore)), 6);
         Button("buttonBackBox", null, typeof(buttonBackBox));
-        Shown("achPed", Obj("achievements"));
+        Achievements();
         Walls(false);
+    }
+
+    /// <summary>The achievements screen with its close button.</summary>
+    static void Achievements()
+    {
+        var screen = Obj("achievements");
+        Shown("achPed", screen);
+        Button("achieveBack", screen, typeof(achieveBack));
     }
 
     static void Walls(bool defaultColor)

@@ -49,4 +49,15 @@ public class SelectTests : GameTest
         Play("tap cube2", "frames 5");
         Assert.Equal(("Level1_2", 1, 2), (Application.loadedLevelName, GameManager.instance.currentBox, GameManager.instance.currentLevel));
     }
+
+    [Fact]
+    public void TheAchievementsScreenClosesOnItsBackButton()
+    {
+        SaveProgress();
+        StartAndPlay("tap titlePlay", "frames 2");
+        mainCamera.isAchieveOn = true;
+        Play("tap achieveBack");
+        Assert.Equal((new Vector3(50, 50, -2.5f), false), (Named("achievements").transform.localPosition, mainCamera.isAchieveOn));
+        Assert.Equal(1, Named("buttonCancelSound").GetComponent<AudioSource>().PlayCount);
+    }
 }

@@ -15,8 +15,7 @@ public static partial class Scenes
         Add<cubeSpawner>(Obj("cubeSpawner"), s => s.cubeSmall = s.cubeFire = s.cubeGhost = s.cubeHeavyLarge = s.cubeHeavySmall = s.cubeLarge = s.cubeShielder = s.cubeGiant = small)
             .transform.position = new Vector3(4, 0.5f, 44);
 
-        var shield = Body(Shown("cubeShield", null, null, typeof(cubeShield)), new Vector3(3, 2, 0.2f), true, false);
-        shield.GetComponent<Rigidbody>().isKinematic = true;
+        var shield = Still("cubeShield", typeof(cubeShield), null);
         var shielder = Cube("cubeShielder", new Vector3(-4, 0.5f, 36), cubeBreakSmall);
         var enemy = shielder.GetComponent<cubeEnemy>();
         (enemy.cubeSize, enemy.cubeShield) = (cubeEnemy.CubeSize.shielder, Prefab(shield));
@@ -31,30 +30,30 @@ public static partial class Scenes
             bit.transform.SetParent(meteorGO.transform);
         }
 
-        Body(Shown("popPad", null, null, typeof(popPad)), new Vector3(2, 0.2f, 2), true, false).transform.position = new Vector3(-8, 1.3f, 30);
-        Body(Shown("popPadVolcano", null, null, typeof(popPadVolcano)), new Vector3(2, 0.2f, 2), true, false).transform.position = new Vector3(8, 0.5f, 30);
-        foreach (var pad in new[] { "popPad", "popPadVolcano" }) GameObject.Find(pad).GetComponent<Rigidbody>().isKinematic = true;
+        Still("popPad", typeof(popPad), null, new Vector3(2, 0.2f, 2)).transform.position = new Vector3(-8, 1.3f, 30);
+        Still("popPadVolcano", typeof(popPadVolcano), null, new Vector3(2, 0.2f, 2)).transform.position = new Vector3(8, 0.5f, 30);
 
-        Add<portpitIn>(Body(Shown("portpitIn1"), new Vector3(5, 1, 5), true, false), p => p.targetNumber = "1").transform.position = new Vector3(-10, 0, 20);
+        var portal = Still("portpitIn1", typeof(portpitIn), null, new Vector3(5, 1, 5));
+        (portal.transform.position, portal.GetComponent<portpitIn>().targetNumber) = (new Vector3(-10, 0, 20), "1");
         Obj("portpitTarget1", null, null, typeof(portpitTarget)).transform.position = new Vector3(10, 0, 20);
 
         var row = Add<mazeRow>(Obj("mazeRow"), r => (r.leftLimit, r.rightLimit) = (-6, 6)).gameObject;
         row.transform.position = new Vector3(0, 0, 15);
-        Wall("mazeShield1", typeof(mazeShield1), row).transform.localPosition = new Vector3(0, 1, 0);
-        Wall("mazeShield2", typeof(mazeShield2), null).transform.position = new Vector3(-6, 1, 25);
+        Still("mazeShield1", typeof(mazeShield1), row).transform.localPosition = new Vector3(0, 1, 0);
+        Still("mazeShield2", typeof(mazeShield2), null).transform.position = new Vector3(-6, 1, 25);
 
         var spinner = Obj("magnetParent");
         spinner.transform.position = new Vector3(12, 1, 35);
-        Wall("magnet", typeof(magnet), spinner).transform.localPosition = new Vector3(3, 0, 0);
-        Wall("magnetField", typeof(magnetField), spinner).GetComponent<Collider>().size = Vector3.one * 10;
+        Still("magnet", typeof(magnet), spinner).transform.localPosition = new Vector3(3, 0, 0);
+        Still("magnetField", typeof(magnetField), spinner, Vector3.one * 10);
     }
 
-    /// <summary>A still trigger wall that spheres run into.</summary>
-    static GameObject Wall(string name, System.Type type, GameObject parent)
+    /// <summary>A still trigger that things run into: a wall, unless another size is given.</summary>
+    static GameObject Still(string name, System.Type type, GameObject parent, Vector3? size = null)
     {
-        var wall = Body(Shown(name, parent, null, type), new Vector3(3, 2, 0.2f), true, false);
-        wall.GetComponent<Rigidbody>().isKinematic = true;
-        return wall;
+        var still = Body(Shown(name, parent, null, type), size ?? new Vector3(3, 2, 0.2f), true, false);
+        still.GetComponent<Rigidbody>().isKinematic = true;
+        return still;
     }
 
     /// <summary>The boss face, parts M1..M4, L1, L3, R1, R3, and the launchers that it loads with the level's cubes.</summary>

@@ -128,8 +128,7 @@ public static partial class Scenes
         var iced = Prefab(Obj("particleIced", null, null, typeof(ParticleEmitter)));
         var blast = Prefab(Body(Shown("sphereExplosion", null, "sphereExplosion", typeof(sphereExplosion)), Vector3.one, false, false));
         blast.GetComponent<Rigidbody>().isKinematic = true;
-        var ice = Body(Shown("icePatch", null, null, typeof(icePatch)), new Vector3(1, 1, 0.2f), true, false);
-        ice.GetComponent<Rigidbody>().isKinematic = true;
+        var ice = Still("icePatch", typeof(icePatch), null, new Vector3(1, 1, 0.2f));
         ice.GetComponent<icePatch>().particleIcedPrefab = iced;
         Obj("particle", ice, null, typeof(ParticleEmitter));
         Add<playerSphere>(sphere, p =>

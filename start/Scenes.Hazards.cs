@@ -63,7 +63,7 @@ public static partial class Scenes
         face.transform.position = new Vector3(0, 6, 60);
         foreach (var part in new[] { "M1", "M2", "M3", "M4", "L1", "L3", "R1", "R3" }) Shown(part, face);
         face.AddComponent<boss>();
-        for (int i = 1; i <= 4; i++)
-            Add<launcher>(Shown("launcher" + i), l => l.poofParticle = Prefab(Obj("poof", null, null, typeof(ParticleEmitter)))).transform.position = new Vector3(i * 6 - 15, 0, 50);
+        var poof = Prefab(Obj("poof", null, null, typeof(ParticleEmitter)));
+        for (int i = 1; i <= 4; i++) Add<launcher>(Shown("launcher" + i), l => l.poofParticle = poof).transform.position = new Vector3(i * 6 - 15, 0, 50);
     }
 }

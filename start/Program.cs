@@ -16,6 +16,7 @@ public static class Program
   tilt X Y Z                  set the accelerometer reading
   escape                      the back key (Escape) goes down and up
   button NAME                 a controller button (A_Button, Y_Button, Cancel...) goes down, then up
+  gaze NAME|none              aim the controller's pointer from the main camera at the named object, or at nothing
   frames N                    run N frames of 0.02 s
   show NAME                   print a named object's state
   quit";
@@ -88,6 +89,7 @@ public static class Program
             case "tilt": Input.acceleration = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3])); Run(1); break;
             case "escape": Input.Up.Add("Escape"); Run(1); break;
             case "button": Input.Down.Add(w[1]); Run(1); Input.Up.Add(w[1]); Run(1); break;
+            case "gaze": Gaze(string.Join(" ", w.Skip(1))); break;
             case "show": Console.WriteLine(Show(string.Join(" ", w.Skip(1)))); break;
             default: Console.WriteLine(Help); break;
         }
@@ -117,6 +119,17 @@ public static class Program
         if (!Physics.Raycast(camera.ScreenPointToRay(point), out var hit, 100, 1 << 11 | 1 << 12) || hit.collider.gameObject != go)
             Console.WriteLine($"{name} can't be touched there: " + (hit.collider != null ? $"{hit.collider.name} is in front" : "the touch ray misses it"));
         return point;
+    }
+
+    /// <summary>Puts VRPointer between the main camera and the named object (for none, back where the scene put it), then runs two
+    /// frames: moving straight from one object to another, the controller sends GazeOff on one frame and GazeOn on the next.</summary>
+    static void Gaze(string name)
+    {
+        var camera = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
+        var target = name == "none" ? null : Named(name);
+        GameObject.Find("VRPointer").transform.position = target == null ? new Vector3(0, 0, -100)
+            : Vector3.Lerp(camera, target.GetComponent<Collider>()?.bounds.center ?? target.transform.position, 0.5f);
+        Run(2);
     }
 
     static string Show(string name)

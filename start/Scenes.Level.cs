@@ -92,6 +92,7 @@ public static partial class Scenes
     {
         var parent = Obj(endless ? "cubeEndParentEndless" : "cubeEndParent");
         var end = Body(Shown("cubeEnd", parent), Vector3.one * 2);
+        end.transform.localPosition = Vector3.up * 3;
         Digits(end, 6);
         if (endless) Add<endGameEndless>(end);
         else

@@ -40,6 +40,19 @@ public class EndTests : GameTest
     }
 
     [Fact]
+    public void TheControllersAButtonPressesWhatThePointerIsAimedAt()
+    {
+        Saved((1, 1));
+        StartAndPlay("gaze titlePlay", "button A_Button");
+        Assert.Equal("BoxSelect", Application.loadedLevelName);
+        Play("tap box1", "frames 5", "tap cube2", "frames 100");
+        LastLifeLost();
+        Play("gaze buttonRestart", "button A_Button", "frames 2");
+        Assert.Equal("Level1_2", Application.loadedLevelName);
+        Assert.Null(Named("endFailed"));
+    }
+
+    [Fact]
     public void APassedLevelLeadsBackToItsLevelSelect()
     {
         Saved((1, 1));

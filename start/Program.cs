@@ -121,13 +121,13 @@ public static class Program
         return point;
     }
 
-    /// <summary>Puts VRPointer between the main camera and the named object (for none, back where the scene put it), then runs two
+    /// <summary>Puts VRPointer between the main camera and the named object (for none, away as the scene put it), then runs two
     /// frames: moving straight from one object to another, the controller sends GazeOff on one frame and GazeOn on the next.</summary>
     static void Gaze(string name)
     {
         var camera = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
         var target = name == "none" ? null : Named(name);
-        GameObject.Find("VRPointer").transform.position = target == null ? new Vector3(0, 0, -100)
+        GameObject.Find("VRPointer").transform.position = target == null ? Scenes.PointerAway
             : Vector3.Lerp(camera, target.GetComponent<Collider>()?.bounds.center ?? target.transform.position, 0.5f);
         Run(2);
     }

@@ -42,11 +42,14 @@ public static partial class Scenes
         return rig;
     }
 
+    /// <summary>Where VRPointer aims at nothing: behind the camera.</summary>
+    public static readonly Vector3 PointerAway = new Vector3(0, 0, -100);
+
     /// <summary>The controller (gaze) path: its manager and a pointer aimed at nothing.</summary>
     static void Gaze(Type manager, string name)
     {
         Obj(name, null, null, manager);
-        Obj("VRPointer", null, "vrPointer", typeof(Animation)).transform.position = new Vector3(0, 0, -100);
+        Obj("VRPointer", null, "vrPointer", typeof(Animation)).transform.position = PointerAway;
     }
 
     static void Title()

@@ -113,13 +113,16 @@ public static class Program
     static Vector2 At(string name)
     {
         var go = Named(name);
-        var center = go.GetComponent<Collider>()?.bounds.center ?? go.transform.position;
+        var center = Center(go);
         var camera = Engine.Objects.Where(g => g.activeInHierarchy && g.GetComponent<touchManager>() != null).Select(g => g.GetComponent<Camera>()).FirstOrDefault() ?? Camera.main;
         Vector2 point = camera.WorldToScreenPoint(center);
         if (!Physics.Raycast(camera.ScreenPointToRay(point), out var hit, 100, 1 << 11 | 1 << 12) || hit.collider.gameObject != go)
             Console.WriteLine($"{name} can't be touched there: " + (hit.collider != null ? $"{hit.collider.name} is in front" : "the touch ray misses it"));
         return point;
     }
+
+    /// <summary>Where a touch or the pointer aims on an object: its collider's centre, else its position.</summary>
+    static Vector3 Center(GameObject go) => go.GetComponent<Collider>()?.bounds.center ?? go.transform.position;
 
     /// <summary>Puts VRPointer between the main camera and the named object (for none, away as the scene put it), then runs two
     /// frames: moving straight from one object to another, the controller sends GazeOff on one frame and GazeOn on the next.</summary>
@@ -128,7 +131,7 @@ public static class Program
         var camera = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
         var target = name == "none" ? null : Named(name);
         GameObject.Find("VRPointer").transform.position = target == null ? Scenes.PointerAway
-            : Vector3.Lerp(camera, target.GetComponent<Collider>()?.bounds.center ?? target.transform.position, 0.5f);
+            : Vector3.Lerp(camera, Center(target), 0.5f);
         Run(2);
     }
 

@@ -172,6 +172,13 @@ public class AudioManager: MonoBehaviour {
 
 	void Start()
 	{
+		// A manager that finds another one already kept across loads removes itself, so only one
+		// plays.
+		if (instance != this)
+		{
+			Destroy(this.gameObject);
+			return;
+		}
 		DontDestroyOnLoad(this.gameObject);
 		// Applying the mode saves it again and, in mode 1, starts the title music as soon as the
 		// manager starts.

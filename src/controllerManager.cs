@@ -83,10 +83,10 @@ public class controllerManager : MonoBehaviour
 		//turn camera around
 		if(Input.GetAxis("RightJoystickX") != 0 || Input.GetAxis("RightJoystickY") != 0)
 		{
-			turnY = Input.GetAxis("RightJoystickY") * turnSens;
+			turnY = Input.GetAxis("RightJoystickX") * turnSens;
 			newY = mainCameraGO.transform.eulerAngles.y + turnY;
 
-			turnX = Input.GetAxis("RightJoystickX")  * turnSens;
+			turnX = Input.GetAxis("RightJoystickY")  * turnSens;
 			newX = mainCameraGO.transform.eulerAngles.x + turnX;
 
 			// Roll is forced to zero, so stick input never tilts the view sideways.

@@ -158,11 +158,11 @@ public class controllerManagerLevel : MonoBehaviour {
 	void Update() {
 		// VR look
 		if (Input.GetAxis("RightJoystickX") != 0 || Input.GetAxis("RightJoystickY") != 0) {
-			// Stick Y is added to yaw and stick X to pitch, and roll is forced to 0. At full
+			// Stick X is added to yaw and stick Y to pitch, and roll is forced to 0. At full
 			// deflection the view turns 0.25 degrees per frame, so turn speed follows frame rate.
-			turnY = Input.GetAxis("RightJoystickY") * turnSens;
+			turnY = Input.GetAxis("RightJoystickX") * turnSens;
 			newY = mainCameraGO.transform.eulerAngles.y + turnY;
-			turnX = Input.GetAxis("RightJoystickX") * turnSens;
+			turnX = Input.GetAxis("RightJoystickY") * turnSens;
 			newX = mainCameraGO.transform.eulerAngles.x + turnX;
 			mainCameraGO.transform.eulerAngles = new Vector3(newX, newY, 0);
         }
@@ -170,9 +170,10 @@ public class controllerManagerLevel : MonoBehaviour {
         rayToPointer = VRPointerGO.transform.position - mainCameraGO.transform.position;
 
         // Casts from the camera through the VRPointer up to 100 units on layers 11 and 12. GazeOn
-        // is sent every frame the ray hits; GazeOff goes to the remembered object only once the
-        // ray hits nothing.
+        // is sent every frame the ray hits; GazeOff goes to the remembered object once the ray
+        // hits nothing or another object.
         if (Physics.Raycast(mainCameraGO.transform.position, rayToPointer, out hit, 100f, layerMask)) {
+			if (firstGO != null && firstGO != hit.collider.gameObject) firstGO.SendMessage("GazeOff");
 			firstGO = hit.collider.gameObject;
 			if (firstGO != null) {
 				firstGO.SendMessage("GazeOn");

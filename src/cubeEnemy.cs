@@ -70,6 +70,10 @@ public class cubeEnemy : MonoBehaviour
 	/// above zero.
 	/// </summary>
 	private int gapCount;
+	/// <summary>
+	/// Set while the sploding state's Dazed or Fade coroutine runs, so Update starts it once.
+	/// </summary>
+	private bool isDazed;
 	public GameObject cubeShield;
 	/// <summary>
 	/// Counts pushes. A shielder raises a shield on every third push.
@@ -190,8 +194,9 @@ public class cubeEnemy : MonoBehaviour
 				this.MoveForward();
 			}
 		}
-		else if (this.cubeState == cubeEnemy.CubeState.sploding)
+		else if (this.cubeState == cubeEnemy.CubeState.sploding && !this.isDazed)
 		{
+			this.isDazed = true;
 			if (this.cubeSize == cubeEnemy.CubeSize.mini)
 			{
 				// Mini cubes fade out and are destroyed. Larger cubes are set back to move by
@@ -330,9 +335,9 @@ public class cubeEnemy : MonoBehaviour
 
 	private void OnTriggerExit(Collider otherObject)
 	{
-		// The count drops on leaving any trigger. The shadow reappears only when the trigger left
-		// is a gap and the count is zero or below.
-		this.gapCount--;
+		// The count drops on leaving a gap trigger. The shadow reappears when the count is zero or
+		// below.
+		if (otherObject.gameObject.tag == "gap") this.gapCount--;
 		if (otherObject.gameObject.tag == "gap" && this.gapCount <= 0)
 		{
 			if (this.cubeSize == cubeEnemy.CubeSize.huge)
@@ -557,6 +562,7 @@ public class cubeEnemy : MonoBehaviour
 	{
 		yield return new WaitForSeconds(3f);
 		this.cubeState = cubeEnemy.CubeState.move;
+		this.isDazed = false;
 		yield break;
 	}
 
@@ -588,7 +594,7 @@ public class cubeEnemy : MonoBehaviour
 			if (this.cubeSize != cubeEnemy.CubeSize.mini)
 			{
 				AudioManager.instance.playIceCubeSound();
-				base.StartCoroutine(this.iceDelay());
+				base.StartCoroutine("iceDelay");
 			}
 			else
 			{
@@ -618,7 +624,7 @@ public class cubeEnemy : MonoBehaviour
 			{
 				base.StopCoroutine("iceDelay");
 				AudioManager.instance.playIceCubeSound();
-				base.StartCoroutine(this.iceDelay());
+				base.StartCoroutine("iceDelay");
 			}
 			else
 			{
@@ -686,7 +692,7 @@ public class cubeEnemy : MonoBehaviour
 	{
 		this.isBouncing = true;
 		base.StopCoroutine("bounceDelay");
-		base.StartCoroutine(this.bounceDelay());
+		base.StartCoroutine("bounceDelay");
 	}
 
 	private IEnumerator bounceDelay()

@@ -89,7 +89,7 @@ public class menuPause : MonoBehaviour {
 			// The achievement display drops 50 while the menu is open, and closing raises it by
 			// the same amount.
 			achievement.transform.localPosition = new Vector3(achievement.transform.localPosition.x, achievement.transform.localPosition.y - 50, achievement.transform.localPosition.z);
-			achievementText.transform.position = new Vector3(achievementText.transform.localPosition.x, achievementText.transform.localPosition.y - 50, achievementText.transform.localPosition.z);
+			achievementText.transform.localPosition = new Vector3(achievementText.transform.localPosition.x, achievementText.transform.localPosition.y - 50, achievementText.transform.localPosition.z);
 			
 			GameObject achievementGO = GameObject.FindGameObjectWithTag("achievement");
 			achieve AM = (achieve)achievementGO.GetComponent("achieve");
@@ -114,7 +114,7 @@ public class menuPause : MonoBehaviour {
 			achievement = GameObject.FindGameObjectWithTag("achievement");
 			achievementText = GameObject.FindGameObjectWithTag("achievementText");
 			achievement.transform.localPosition = new Vector3(achievement.transform.localPosition.x, achievement.transform.localPosition.y + 50, achievement.transform.localPosition.z);
-			achievementText.transform.position = new Vector3(achievementText.transform.localPosition.x, achievementText.transform.localPosition.y + 50, achievementText.transform.localPosition.z);
+			achievementText.transform.localPosition = new Vector3(achievementText.transform.localPosition.x, achievementText.transform.localPosition.y + 50, achievementText.transform.localPosition.z);
 
 			
 			bulletTimeManagerGO = GameObject.FindGameObjectWithTag("bulletTimeManager");

@@ -43,7 +43,13 @@ public class EndTests : GameTest
     public void TheControllersAButtonPressesWhatThePointerIsAimedAt()
     {
         Saved((1, 1));
-        StartAndPlay("gaze titlePlay", "button A_Button");
+        StartAndPlay();
+        var camera = GameObject.FindGameObjectWithTag("MainCamera").transform;
+        Input.Axes["RightJoystickX"] = 1;
+        Play("frames 1");
+        Input.Axes.Clear();
+        Assert.Equal((0f, 0.25f), (camera.eulerAngles.x, camera.eulerAngles.y));
+        Play("gaze titlePlay", "button A_Button");
         Assert.Equal("BoxSelect", Application.loadedLevelName);
         Play("tap box1", "frames 5", "tap cube2", "frames 100");
         LastLifeLost();

@@ -30,6 +30,19 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void ACubeThrownFromABreakUpIsDazedForThreeSecondsEachTime()
+    {
+        StartAndPlay(ToLevel);
+        var cube = GameObject.Find("cube0").GetComponent<cubeEnemy>();
+        cube.cubeState = cubeEnemy.CubeState.sploding;
+        Play("frames 160");
+        Assert.Equal(cubeEnemy.CubeState.move, cube.cubeState);
+        cube.cubeState = cubeEnemy.CubeState.sploding;
+        Play("frames 5");
+        Assert.Equal(cubeEnemy.CubeState.sploding, cube.cubeState);
+    }
+
+    [Fact]
     public void ASpheresShadowStaysPutUntilTheSphereIsLaunched()
     {
         StartAndPlay(ToLevel.Take(ToLevel.Length - 1).ToArray());

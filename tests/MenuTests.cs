@@ -25,12 +25,18 @@ public class MenuTests : GameTest
         StartAndPlay(ToLevel);
         Play("tap buttonCancel");
         float y = Named("achievement").transform.localPosition.y;
+        var text = Named("achievementText").transform;
+        text.parent = new GameObject("hud").transform;
+        text.parent.position = Vector3.up * 10;
+        float textY = text.localPosition.y;
         Play("tap menuPause", "frames 60");
+        Assert.Equal(textY - 50, text.localPosition.y);
         Assert.Equal((0f, true, true), (Time.timeScale, mainCamera.isMenuOn, GameObject.Find("bulletTimeManager").GetComponent<bulletTime>().isMenuOpen));
         Assert.Equal(y - 50, Named("achievement").transform.localPosition.y);
         Play("tap menuClose", "frames 60");
         Assert.Equal((1f, false), (Time.timeScale, mainCamera.isMenuOn));
         Assert.Equal(y, Named("achievement").transform.localPosition.y);
+        Assert.Equal(textY, text.localPosition.y);
     }
 
     [Fact]

@@ -61,9 +61,18 @@ public class SphereTests : GameTest
         Play(Flick, "frames 100");
         var patch = GameObject.Find("icePatch(Clone)");
         Assert.NotNull(patch);
-        GameObject.Find("cube1").transform.position = patch.transform.position;
+        var cube = GameObject.Find("cube1");
+        float speed = cube.GetComponent<cubeEnemy>().speed;
+        cube.transform.position = patch.transform.position;
         Play("frames 60");
         Assert.Contains(Engine.Objects, g => g.name == "particleIced(Clone)");
+        Play("frames 440");
+        var at = cube.transform.position;
+        cube.transform.position = at + Vector3.up * 50;
+        Play("frames 2");
+        cube.transform.position = at;
+        Play("frames 1100");
+        Assert.Equal(speed / 2, cube.GetComponent<cubeEnemy>().speed);
     }
 
     [Fact]

@@ -24,6 +24,9 @@ public class TitleTests : GameTest
         Assert.Equal("Title", Application.loadedLevelName);
         Assert.Single(Engine.Objects, g => g.GetComponent<GameManager>() != null);
         Assert.Single(Engine.Objects, g => g.GetComponent<AudioManager>() != null);
+        Object.Instantiate(GameObject.Find("AudioManager")).name = "AudioManager";
+        Play("frames 1");
+        Assert.Single(Engine.Objects, g => g.GetComponent<AudioManager>() != null);
         var modes = Enumerable.Range(0, 3).Select(_ => { Play("tap buttonSound"); return (PlayerPrefs.GetInt("audioSet"), AudioListener.volume); });
         Assert.Equal(new[] { (2, 1f), (0, 0f), (1, 1f) }, modes.ToArray());
     }

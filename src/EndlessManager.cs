@@ -101,9 +101,9 @@ public class EndlessManager : MonoBehaviour {
 	/// </summary>
 	private void chooseCube(float small, float heavysmall, float large, float heavylarge, float ghost, float fire, float shielder, float speedy){
 		float chooseChance = Random.Range(0f,100f);
-		// Picks a float from 1 to the point count, rounds it, and subtracts 1 to get a zero-based
-		// index. With one point, Range(1, 1) returns 1, which gives index 0.
-		float chooseSpawn = Random.Range(1f,spawnPoints.Length);
+		// Picks a whole number from 1 to the point count, each as likely (the integer Range leaves
+		// out its upper bound), and subtracts 1 to get a zero-based index.
+		float chooseSpawn = Random.Range(1,spawnPoints.Length + 1);
 		int spawnInt = Mathf.RoundToInt(chooseSpawn);
 		currentSP = spawnPoints[spawnInt-1];
 		

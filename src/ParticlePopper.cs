@@ -56,7 +56,7 @@ public class ParticlePopper : MonoBehaviour {
 			Vector3 pos1 = new Vector3(transform.position.x + rand1, transform.position.y + rand2, transform.position.z + rand3);
 			if(!clone2)
 			{
-				clone2 = Instantiate(boom1, pos1, Quaternion.identity) as GameObject;
+				clone2 = Instantiate(boom2, pos1, Quaternion.identity) as GameObject;
 			}
 		}
 
@@ -68,7 +68,7 @@ public class ParticlePopper : MonoBehaviour {
 			Vector3 pos1 = new Vector3(transform.position.x + rand1, transform.position.y + rand2, transform.position.z + rand3);
 			if(!clone3)
 			{
-				clone3 = Instantiate(boom1, pos1, Quaternion.identity) as GameObject;
+				clone3 = Instantiate(boom3, pos1, Quaternion.identity) as GameObject;
 			}
 		}
 
@@ -80,7 +80,7 @@ public class ParticlePopper : MonoBehaviour {
 			Vector3 pos1 = new Vector3(transform.position.x + rand1, transform.position.y + rand2, transform.position.z + rand3);
 			if(!clone4)
 			{
-				clone4 = Instantiate(boom1, pos1, Quaternion.identity) as GameObject;
+				clone4 = Instantiate(boom4, pos1, Quaternion.identity) as GameObject;
 			}
 		}
 
@@ -92,7 +92,7 @@ public class ParticlePopper : MonoBehaviour {
 			Vector3 pos1 = new Vector3(transform.position.x + rand1, transform.position.y + rand2, transform.position.z + rand3);
 			if(!clone5)
 			{
-				clone5 = Instantiate(boom1, pos1, Quaternion.identity) as GameObject;
+				clone5 = Instantiate(boom5, pos1, Quaternion.identity) as GameObject;
 			}
 
 			// Resetting here restarts the cycle, so slot 1 can spawn again 5 seconds later. The

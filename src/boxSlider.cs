@@ -82,6 +82,10 @@ public class boxSlider : MonoBehaviour {
 
 				dir = "static";
 				transform.position = endPos;
+				floorCube.GetComponent<Renderer>().sharedMaterial.color = endFloorColor;
+				wallCube.GetComponent<Renderer>().sharedMaterial.color = endWallColor;
+				floorCube.GetComponent<Renderer>().sharedMaterial.SetColor ("_SpecColor",endFloorSpec);
+				wallCube.GetComponent<Renderer>().sharedMaterial.SetColor ("_SpecColor",endWallSpec);
 
 
 			}else{

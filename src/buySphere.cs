@@ -302,13 +302,14 @@ public class buySphere : MonoBehaviour {
 					confirmBoxMove(1); 
 					break; 
 					
-				// Level 2 swaps in the five-sphere text and a 40000 cost before opening the panel;
+				// Level 2 swaps in the five-sphere text and icon and a 40000 cost before opening the panel;
 				// any other level falls through with no action.
 				case 2:
 					headerText = "The Splitter";
 					bodyText = "Hit 'A' WHEN IN FLIGHT TO SPLIT INTO 5 NORMAL " +
 						"SPHERES."; 
 					unlockCost = 40000; 
+					thisIndex = 1; 
 					confirmBoxMove(1); 
 					break; 
 					

@@ -1,7 +1,7 @@
 /*
  * Drives the title menu from gaze and a button. Each frame it casts a ray from the main camera
- * through the VRPointer object and sends GazeOn to whatever it hits. Once the ray hits nothing, it
- * sends GazeOff to the last hit. Presses and releases of A_Button become OnTouchStart and
+ * through the VRPointer object and sends GazeOn to whatever it hits. Once the ray hits nothing or
+ * another object, it sends GazeOff to the last hit. Presses and releases of A_Button become OnTouchStart and
  * OnTouchEnd on the object gazed at in that frame.
  */
 using UnityEngine;
@@ -34,6 +34,7 @@ public class contollerManager_title : MonoBehaviour {
 		
 		if (Physics.Raycast(mainCameraGO.transform.position, rayToPointer, out hit, 100.0f, layerMask))
 		{			
+			if (firstGO != null && firstGO != hit.collider.gameObject) firstGO.SendMessage("GazeOff");
 			firstGO = hit.collider.gameObject ;
 									
 			if (firstGO != null)

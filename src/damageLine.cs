@@ -42,7 +42,7 @@ void OnTriggerEnter (Collider otherObject)
     StopCoroutine("FlashShield");
     // The enemy's transform can still be passed here because Destroy only takes effect at the end
     // of the frame, and the coroutine runs its LookAt immediately.
-    StartCoroutine(FlashShield(otherObject.transform));
+    StartCoroutine("FlashShield", otherObject.transform);
     // shake camera
     if (this.transform.parent.localScale.x == 1f)
     {

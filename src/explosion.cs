@@ -52,6 +52,7 @@ public class explosion : MonoBehaviour {
 	{
 		ParticleEmitter particleEmit = gameObject.GetComponentInChildren <ParticleEmitter>();
 		particleEmit.emit = true;
+		ShiftMesh(0f,0f);
 		yield return new WaitForSeconds(delay);
 		// Frames run across three columns and then down three rows: (0,0) as loaded, then (1,0),
 		// (2,0), (0,−1) and so on to (2,−2), each in units of OFFSET.

@@ -126,13 +126,14 @@ public class mainCamera : MonoBehaviour {
 		levelName = Application.loadedLevelName.ToString();
 		
 		if(Application.loadedLevelName == "Title"){
+			EN = (exitNo)FindObjectOfType(typeof(exitNo));
 		}
 		else if(
 			Application.loadedLevelName == "LevelSelect"
 			||
 			Application.loadedLevelName == "LevelSelectEndless"
 			){
-			
+			CC = (closeConfirm)FindObjectOfType(typeof(closeConfirm));
 		}
 		else if(Application.loadedLevelName == "BoxSelect" || Application.loadedLevelName == "Credits"){
 			achieveBack = GameObject.Find("achieveBack");
@@ -143,6 +144,8 @@ public class mainCamera : MonoBehaviour {
 			// must catch them first; only gameplay scenes reach here to look up the pause buttons.
 			menuPause = GameObject.Find("menuPause");
 			menuClose = GameObject.Find("menuClose");
+			tutorialGO = GameObject.FindGameObjectWithTag("tutorial");
+			TUT = (tutorial)tutorialGO.GetComponent("tutorial");
 		}
 	}
 	

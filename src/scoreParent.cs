@@ -93,5 +93,9 @@ public class scoreParent : MonoBehaviour
 			// Writing the rebuilt array back to the mesh applies the shift.
 			meshs [i].uv = uvss [i];
 		}
+		// Digits above the number's length are hidden, so a shorter number leaves none behind.
+		for (int i = scoreString.Length; i < digitCount; i++) {
+			digitObjects [i].GetComponent<Renderer> ().enabled = false;
+		}
 	}
 }

@@ -324,7 +324,9 @@ public class sphereSpawn : MonoBehaviour {
 	/// the spawner's tick time.
 	/// </summary>
 	public void callCoolDown (float cooldownTime) {
-		StartCoroutine (CoolDownOther (cooldownTime));
+		if (sphereCount > 0) {
+			StartCoroutine (CoolDownOther (cooldownTime));
+		}
 	} // end function
 	
 	IEnumerator CoolDownOther(float cooldownTime) {

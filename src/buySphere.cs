@@ -302,8 +302,8 @@ public class buySphere : MonoBehaviour {
 					confirmBoxMove(1); 
 					break; 
 					
-				// Level 2 swaps in the five-sphere text and icon and a 40000 cost before opening the panel;
-				// any other level falls through with no action.
+				// Level 2 swaps in the five-sphere text and icon and a 40000 cost before opening the
+				// panel; any other level falls through with no action.
 				case 2:
 					headerText = "The Splitter";
 					bodyText = "Hit 'A' WHEN IN FLIGHT TO SPLIT INTO 5 NORMAL " +

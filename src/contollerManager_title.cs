@@ -1,8 +1,8 @@
 /*
  * Drives the title menu from gaze and a button. Each frame it casts a ray from the main camera
  * through the VRPointer object and sends GazeOn to whatever it hits. Once the ray hits nothing or
- * another object, it sends GazeOff to the last hit. Presses and releases of A_Button become OnTouchStart and
- * OnTouchEnd on the object gazed at in that frame.
+ * another object, it sends GazeOff to the last hit. Presses and releases of A_Button become
+ * OnTouchStart and OnTouchEnd on the object gazed at in that frame.
  */
 using UnityEngine;
 

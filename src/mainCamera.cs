@@ -141,7 +141,8 @@ public class mainCamera : MonoBehaviour {
 		}
 		else if(levelName.Contains("Level") || levelName.Contains("Endless")){
 			// LevelSelect and LevelSelectEndless also contain "Level", so the earlier branches
-			// must catch them first; only gameplay scenes reach here to look up the pause buttons.
+			// must catch them first; only gameplay scenes reach here to look up the pause buttons
+			// and the tutorial.
 			menuPause = GameObject.Find("menuPause");
 			menuClose = GameObject.Find("menuClose");
 			tutorialGO = GameObject.FindGameObjectWithTag("tutorial");

@@ -4,7 +4,7 @@
  * button face and, for non-normal types, the digit mesh. A touch end spawns only when the lift is
  * down, the button is ready and stock remains. It then hands the clone to the flick pad, updates
  * the LevelManager counters and the digit, and starts its own cooldown. It also tells every child
- * of the sphere chooser to animate the same cooldown, then raises the lift after 0.1 seconds. All
+ * of the sphere chooser with stock to animate the same cooldown, then raises the lift after 0.1 seconds. All
  * button visuals come from offsetting UVs away from the cached defaults.
  */
 using UnityEngine;
@@ -231,8 +231,8 @@ public class sphereSpawn : MonoBehaviour {
 			} // end if
 			
 			// While stock remains, this button runs CoolDown, which sets isReady again at its end.
-			// Every sphere-chooser child also runs CoolDownOther at this button's tick time, which
-			// only animates faces and leaves their isReady unchanged.
+			// Every sphere-chooser child with stock also runs CoolDownOther at this button's tick
+			// time, which only animates faces and leaves their isReady unchanged.
 			if (sphereCount > 0) {
 				isReady = false;
 				StartCoroutine(CoolDown());
@@ -320,8 +320,8 @@ public class sphereSpawn : MonoBehaviour {
 	} // end IEnumerator
 	
 	/// <summary>
-	/// Called by the spawning button on each sphere-chooser child, so all faces animate together at
-	/// the spawner's tick time.
+	/// Called by the spawning button on each sphere-chooser child, so the faces of all children with
+	/// stock animate together at the spawner's tick time; the others keep their face.
 	/// </summary>
 	public void callCoolDown (float cooldownTime) {
 		if (sphereCount > 0) {

@@ -67,8 +67,8 @@ public class touchManager : MonoBehaviour {
 						touchTime = Time.fixedTime;
 						touchPosition = Input.GetTouch(0).position;
 						
-						flickPad ActiveButtonLook = (flickPad)flickPadGO.GetComponent("flickPad");
-						ActiveButtonLook.OnTouchStart(touchTime, touchPosition);
+						flickPad fp = (flickPad)flickPadGO.GetComponent("flickPad");
+						fp.OnTouchStart(touchTime, touchPosition);
 						
 						
 					} else {
@@ -80,8 +80,8 @@ public class touchManager : MonoBehaviour {
 			if (Input.GetTouch(0).phase == TouchPhase.Ended && !(touchEndSent)) {
 				if (firstGO != null && firstGO.name == "flickPad") {
 					touchPosition = Input.GetTouch(0).position;
-					flickPad ActiveButtonLook = (flickPad)flickPadGO.GetComponent("flickPad");
-					ActiveButtonLook.OnTouchEnd(touchPosition,Time.fixedTime,1);
+					flickPad fp = (flickPad)flickPadGO.GetComponent("flickPad");
+					fp.OnTouchEnd(touchPosition,Time.fixedTime,1);
 					
 				} else if (firstGO != null){
 					firstGO.SendMessage("OnTouchEnd");

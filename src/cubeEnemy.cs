@@ -115,8 +115,8 @@ public class cubeEnemy : MonoBehaviour
 		// Flattened level index: box 1 level 1 gives 1, and box 2 level 3 gives (2 - 1) * 10 + 3 =
 		// 13. Only index 1 skips the random speed bonus. Boxes 3 and 4 share the same range, and
 		// any other box gets no bonus.
-		int num = (GameManager.instance.currentBox - 1) * 10 + GameManager.instance.currentLevel;
-		if (num != 1)
+		int levelIndex = (GameManager.instance.currentBox - 1) * 10 + GameManager.instance.currentLevel;
+		if (levelIndex != 1)
 		{
 			if (GameManager.instance.currentBox == 1)
 			{
@@ -148,8 +148,7 @@ public class cubeEnemy : MonoBehaviour
 		// Snapshot of the level target at spawn time. Shielders keep steering toward it even if
 		// LevelManager.enemyTarget changes later.
 		this.firstTarget = LevelManager.enemyTarget;
-		string a = Application.loadedLevelName.ToString();
-		if (a == "Level2_1")
+		if (Application.loadedLevelName == "Level2_1")
 		{
 			this.jumpVelocity = 450f;
 		}
@@ -317,18 +316,15 @@ public class cubeEnemy : MonoBehaviour
 			// touched here.
 			if (this.cubeSize == cubeEnemy.CubeSize.huge)
 			{
-				GameObject gameObject = base.transform.Find("shadowGiant").gameObject;
-				gameObject.GetComponent<Renderer>().enabled = false;
+				base.transform.Find("shadowGiant").gameObject.GetComponent<Renderer>().enabled = false;
 			}
 			else if (this.cubeSize == cubeEnemy.CubeSize.large)
 			{
-				GameObject gameObject2 = base.transform.Find("shadowLarge").gameObject;
-				gameObject2.GetComponent<Renderer>().enabled = false;
+				base.transform.Find("shadowLarge").gameObject.GetComponent<Renderer>().enabled = false;
 			}
 			else if (this.cubeSize == cubeEnemy.CubeSize.small || this.cubeSize == cubeEnemy.CubeSize.shielder || this.cubeSize == cubeEnemy.CubeSize.fire)
 			{
-				GameObject gameObject3 = base.transform.Find("shadowCube").gameObject;
-				gameObject3.GetComponent<Renderer>().enabled = false;
+				base.transform.Find("shadowCube").gameObject.GetComponent<Renderer>().enabled = false;
 			}
 		}
 	}
@@ -342,18 +338,15 @@ public class cubeEnemy : MonoBehaviour
 		{
 			if (this.cubeSize == cubeEnemy.CubeSize.huge)
 			{
-				GameObject gameObject = base.transform.Find("shadowGiant").gameObject;
-				gameObject.GetComponent<Renderer>().enabled = true;
+				base.transform.Find("shadowGiant").gameObject.GetComponent<Renderer>().enabled = true;
 			}
 			else if (this.cubeSize == cubeEnemy.CubeSize.large)
 			{
-				GameObject gameObject2 = base.transform.Find("shadowLarge").gameObject;
-				gameObject2.GetComponent<Renderer>().enabled = true;
+				base.transform.Find("shadowLarge").gameObject.GetComponent<Renderer>().enabled = true;
 			}
 			else if (this.cubeSize == cubeEnemy.CubeSize.small || this.cubeSize == cubeEnemy.CubeSize.shielder || this.cubeSize == cubeEnemy.CubeSize.fire)
 			{
-				GameObject gameObject3 = base.transform.Find("shadowCube").gameObject;
-				gameObject3.GetComponent<Renderer>().enabled = true;
+				base.transform.Find("shadowCube").gameObject.GetComponent<Renderer>().enabled = true;
 			}
 		}
 	}
@@ -389,49 +382,49 @@ public class cubeEnemy : MonoBehaviour
 				// pusher on the far side of the cube from the target. Only x and z follow the
 				// direction; y is a fixed drop below the centre. Example: a small cube at (0, 1,
 				// 10) with the target at the origin gets its pusher at about (0, 0.22, 10.45).
-				Vector3 a = base.transform.position - this.enemyTarget.transform.position;
-				Vector3 normalized = a.normalized;
+				Vector3 awayFromTarget = base.transform.position - this.enemyTarget.transform.position;
+				Vector3 normalized = awayFromTarget.normalized;
 				if (this.cubeSize == cubeEnemy.CubeSize.small || this.cubeSize == cubeEnemy.CubeSize.shielder || this.cubeSize == cubeEnemy.CubeSize.fire)
 				{
-					Vector3 vector = normalized * 0.45f;
-					this.xPos = base.transform.position.x + vector.x;
+					Vector3 offset = normalized * 0.45f;
+					this.xPos = base.transform.position.x + offset.x;
 					this.yPos = base.transform.position.y - 0.78f;
-					this.zPos = base.transform.position.z + vector.z;
+					this.zPos = base.transform.position.z + offset.z;
 				}
 				else if (this.cubeSize == cubeEnemy.CubeSize.large)
 				{
-					Vector3 vector2 = normalized * 0.7f;
-					this.xPos = base.transform.position.x + vector2.x;
+					Vector3 offset = normalized * 0.7f;
+					this.xPos = base.transform.position.x + offset.x;
 					this.yPos = base.transform.position.y - 1.3f;
-					this.zPos = base.transform.position.z + vector2.z;
+					this.zPos = base.transform.position.z + offset.z;
 				}
 				else if (this.cubeSize == cubeEnemy.CubeSize.huge)
 				{
-					Vector3 vector3 = normalized * 1.6f;
-					this.xPos = base.transform.position.x + vector3.x;
+					Vector3 offset = normalized * 1.6f;
+					this.xPos = base.transform.position.x + offset.x;
 					this.yPos = base.transform.position.y - 2.3f;
-					this.zPos = base.transform.position.z + vector3.z;
+					this.zPos = base.transform.position.z + offset.z;
 					// Cubes with these specific names override the huge offsets with larger ones.
 					if (base.name == "cubeGianormous")
 					{
-						vector3 = normalized * 3.6f;
-						this.xPos = base.transform.position.x + vector3.x;
+						offset = normalized * 3.6f;
+						this.xPos = base.transform.position.x + offset.x;
 						this.yPos = base.transform.position.y - 4.3f;
-						this.zPos = base.transform.position.z + vector3.z;
+						this.zPos = base.transform.position.z + offset.z;
 					}
 					else if (base.name == "title t" || base.name == "title h" || base.name == "title e" || base.name == "title n" || base.name == "title d" || base.name == "title question")
 					{
-						vector3 = normalized * 2f;
-						this.xPos = base.transform.position.x + vector3.x;
+						offset = normalized * 2f;
+						this.xPos = base.transform.position.x + offset.x;
 						this.yPos = base.transform.position.y - 2.75f;
-						this.zPos = base.transform.position.z + vector3.z;
+						this.zPos = base.transform.position.z + offset.z;
 					}
 				}
-				Vector3 vector4 = new Vector3(this.xPos, this.yPos, this.zPos);
+				Vector3 pusherPosition = new Vector3(this.xPos, this.yPos, this.zPos);
 				// The pusher is placed, reset to zero rotation and frozen in place. It receives
 				// the speed, the cube's world z scale, its centre height and the push start time.
 				this.pushers[0].active = true;
-				this.pushers[0].transform.position = vector4;
+				this.pushers[0].transform.position = pusherPosition;
 				this.pushers[0].transform.eulerAngles = new Vector3(0f, 0f, 0f);
 				this.pushers[0].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 				pusher pusher = (pusher)this.pushers[0].GetComponent("pusher");
@@ -462,12 +455,12 @@ public class cubeEnemy : MonoBehaviour
 		// rising is not pushed again. It relies on enemyTarget, which MoveForward sets.
 		if (base.GetComponent<Rigidbody>().velocity.y < 1f)
 		{
-			Vector3 a = base.transform.position - this.enemyTarget.transform.position;
-			Vector3 normalized = a.normalized;
+			Vector3 awayFromTarget = base.transform.position - this.enemyTarget.transform.position;
+			Vector3 normalized = awayFromTarget.normalized;
 			// The away-from-target direction is negated, so the horizontal push of 150 goes toward
 			// the target. ForceMode.Acceleration ignores mass.
-			Vector3 vector = new Vector3(normalized.x * -150f, this.jumpVelocity, normalized.z * -150f);
-			base.GetComponent<Rigidbody>().AddForce(vector, ForceMode.Acceleration);
+			Vector3 jumpForce = new Vector3(normalized.x * -150f, this.jumpVelocity, normalized.z * -150f);
+			base.GetComponent<Rigidbody>().AddForce(jumpForce, ForceMode.Acceleration);
 			Vector3 torque = new Vector3(-10f, normalized.y * -10f, normalized.y * -10f);
 			base.GetComponent<Rigidbody>().AddTorque(torque);
 		}
@@ -485,9 +478,9 @@ public class cubeEnemy : MonoBehaviour
 			base.GetComponent<Collider>().isTrigger = true;
 			// The break-up prefab spawns with identity rotation and is then turned to match the
 			// cube, so its pieces line up with the cube's orientation.
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.cubeBreakSmall, position, Quaternion.identity);
-			gameObject.transform.rotation = rotation;
-			bigCube bigCube = (bigCube)gameObject.GetComponent("bigCube");
+			GameObject breakClone = (GameObject)UnityEngine.Object.Instantiate(this.cubeBreakSmall, position, Quaternion.identity);
+			breakClone.transform.rotation = rotation;
+			bigCube bigCube = (bigCube)breakClone.GetComponent("bigCube");
 			bigCube.hittingGO = hittingGO;
 			if (this.isIced)
 			{
@@ -509,50 +502,50 @@ public class cubeEnemy : MonoBehaviour
 				GameManager.instance.giantKillCount++;
 				if (GameManager.instance.giantKillCount >= 1 && GameManager.instance.Achievements[19] != 1)
 				{
-					GameObject gameObject2 = GameObject.FindGameObjectWithTag("achievement");
-					achieve achieve = (achieve)gameObject2.GetComponent("achieve");
-					achieve.showAchievement(19);
+					GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+					achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+					thisAchieve.showAchievement(19);
 				}
 				if (GameManager.instance.giantKillCount >= 10 && GameManager.instance.Achievements[20] != 1)
 				{
-					GameObject gameObject3 = GameObject.FindGameObjectWithTag("achievement");
-					achieve achieve2 = (achieve)gameObject3.GetComponent("achieve");
-					achieve2.showAchievement(20);
+					GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+					achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+					thisAchieve.showAchievement(20);
 				}
 			}
 			// Total kill thresholds of 20, 100, 500 and 1000 map to achievements 15 to 18.
 			GameManager.instance.totalKillCount++;
 			if (GameManager.instance.totalKillCount >= 20 && GameManager.instance.Achievements[15] != 1)
 			{
-				GameObject gameObject4 = GameObject.FindGameObjectWithTag("achievement");
-				achieve achieve3 = (achieve)gameObject4.GetComponent("achieve");
-				achieve3.showAchievement(15);
+				GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+				achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+				thisAchieve.showAchievement(15);
 			}
 			if (GameManager.instance.totalKillCount >= 100 && GameManager.instance.Achievements[16] != 1)
 			{
-				GameObject gameObject5 = GameObject.FindGameObjectWithTag("achievement");
-				achieve achieve4 = (achieve)gameObject5.GetComponent("achieve");
-				achieve4.showAchievement(16);
+				GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+				achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+				thisAchieve.showAchievement(16);
 			}
 			if (GameManager.instance.totalKillCount >= 500 && GameManager.instance.Achievements[17] != 1)
 			{
-				GameObject gameObject6 = GameObject.FindGameObjectWithTag("achievement");
-				achieve achieve5 = (achieve)gameObject6.GetComponent("achieve");
-				achieve5.showAchievement(17);
+				GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+				achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+				thisAchieve.showAchievement(17);
 			}
 			if (GameManager.instance.totalKillCount >= 1000 && GameManager.instance.Achievements[18] != 1)
 			{
-				GameObject gameObject7 = GameObject.FindGameObjectWithTag("achievement");
-				achieve achieve6 = (achieve)gameObject7.GetComponent("achieve");
-				achieve6.showAchievement(18);
+				GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+				achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+				thisAchieve.showAchievement(18);
 			}
 			// A kill at 60 or more units from the world origin reaches achievement 25.
 			float magnitude = base.gameObject.transform.position.magnitude;
 			if (magnitude >= 60f && GameManager.instance.Achievements[25] != 1)
 			{
-				GameObject gameObject8 = GameObject.FindGameObjectWithTag("achievement");
-				achieve achieve7 = (achieve)gameObject8.GetComponent("achieve");
-				achieve7.showAchievement(25);
+				GameObject achieveparent = GameObject.FindGameObjectWithTag("achievement");
+				achieve thisAchieve = (achieve)achieveparent.GetComponent("achieve");
+				thisAchieve.showAchievement(25);
 			}
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

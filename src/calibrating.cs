@@ -56,7 +56,7 @@ public class calibrating : MonoBehaviour
 					Time.timeScale = 1f;
 					this.calibratingZ -= this.calibratingRate;
 					base.transform.localPosition = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y, this.calibratingZ);
-					if ((double)this.calibratingZ <= -3.5)
+					if (this.calibratingZ <= -3.5f)
 					{
 						UnityEngine.Object.Destroy(base.gameObject);
 					}

@@ -35,16 +35,16 @@ public class cameraParent : MonoBehaviour
 		{
 			this.turnY = this.minY;
 		}
-		float num = base.transform.eulerAngles.y + this.turnY;
+		float yaw = base.transform.eulerAngles.y + this.turnY;
 		// Example: a yaw of 40 plus a step of 10 gives 50, which is clamped to 45. A yaw of 330
 		// plus a step of -30 gives 300, which is raised to 315 (360 - 45).
-		if (num > this.maxY && num < 180f)
+		if (yaw > this.maxY && yaw < 180f)
 		{
-			num = this.maxY;
+			yaw = this.maxY;
 		}
-		else if (num < 360f + this.minY && num > 180f)
+		else if (yaw < 360f + this.minY && yaw > 180f)
 		{
-			num = 360f + this.minY;
+			yaw = 360f + this.minY;
 		}
 		this.turnX = tiltAmt * this.turnSens;
 		if (this.turnX > this.maxX)
@@ -55,15 +55,15 @@ public class cameraParent : MonoBehaviour
 		{
 			this.turnX = this.minX;
 		}
-		float num2 = base.transform.eulerAngles.x + this.turnX;
-		if (num2 > this.maxX && num2 < 180f)
+		float pitch = base.transform.eulerAngles.x + this.turnX;
+		if (pitch > this.maxX && pitch < 180f)
 		{
-			num2 = this.maxX;
+			pitch = this.maxX;
 		}
-		else if (num2 < 360f + this.minX && num2 > 180f)
+		else if (pitch < 360f + this.minX && pitch > 180f)
 		{
-			num2 = 360f + this.minX;
+			pitch = 360f + this.minX;
 		}
-		base.transform.eulerAngles = new Vector3(num2, num, 0f);
+		base.transform.eulerAngles = new Vector3(pitch, yaw, 0f);
 	}
 }

@@ -72,17 +72,16 @@ public class swipePad : MonoBehaviour {
 			
 			playerSphere PS = (playerSphere)LevelManager.activeSphere.GetComponent("playerSphere");
 			
-			// Level 2 clones appear at the sphere's position (tempVelocity2 holds that position)
-			// with its velocity turned 20 degrees either way about y and 7 about x. The original
-			// keeps moving.
+			// Level 2 clones appear at the sphere's position with its velocity turned 20 degrees
+			// either way about y and 7 about x. The original keeps moving.
 			if (PS.playerType == playerSphere.PlayerType.normal && GameManager.instance.sphereNormalLevel == 2 && PS.sphereState == playerSphere.SphereState.launched && ! LevelManager.activeSphere.GetComponent<Rigidbody>().IsSleeping()) {
 				
 				AudioManager.instance.playSplitterSound();
 				
-				Vector3 tempVelocity2 = LevelManager.activeSphere.transform.position;
-				Vector3 tempVelocity = LevelManager.activeSphere.GetComponent<Rigidbody>().velocity;
-				GameObject tempSphere1 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
-				GameObject tempSphere2 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
+				Vector3 spherePos = LevelManager.activeSphere.transform.position;
+				Vector3 playerSphereVelocity = LevelManager.activeSphere.GetComponent<Rigidbody>().velocity;
+				GameObject tempSphere1 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
+				GameObject tempSphere2 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
 				
 				// The clones start overlapping each other and the original, so all three pairs
 				// ignore collisions to keep them from pushing apart.
@@ -90,8 +89,8 @@ public class swipePad : MonoBehaviour {
 				Physics.IgnoreCollision (tempSphere1.GetComponent<Collider>(), LevelManager.activeSphere.GetComponent<Collider>());
 				Physics.IgnoreCollision (LevelManager.activeSphere.GetComponent<Collider>(), tempSphere2.GetComponent<Collider>());
 				
-				tempSphere1.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(7,20,0)) * tempVelocity;
-				tempSphere2.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(7,-20,0)) * tempVelocity;	
+				tempSphere1.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(7,20,0)) * playerSphereVelocity;
+				tempSphere2.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(7,-20,0)) * playerSphereVelocity;	
 				
 				playerSphere splitPS1 = (playerSphere)tempSphere1.GetComponent("playerSphere");
 				// Clones go straight to launched and begin fading.
@@ -105,12 +104,12 @@ public class swipePad : MonoBehaviour {
 				
 				AudioManager.instance.playSplitterSound();
 				
-				Vector3 tempVelocity2 = LevelManager.activeSphere.transform.position;
-				Vector3 tempVelocity = LevelManager.activeSphere.GetComponent<Rigidbody>().velocity;
-				GameObject tempSphere1 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
-				GameObject tempSphere2 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
-				GameObject tempSphere3 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
-				GameObject tempSphere4 = (GameObject)Instantiate(splitClone, tempVelocity2, Quaternion.identity);
+				Vector3 spherePos = LevelManager.activeSphere.transform.position;
+				Vector3 playerSphereVelocity = LevelManager.activeSphere.GetComponent<Rigidbody>().velocity;
+				GameObject tempSphere1 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
+				GameObject tempSphere2 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
+				GameObject tempSphere3 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
+				GameObject tempSphere4 = (GameObject)Instantiate(splitClone, spherePos, Quaternion.identity);
 				
 				Physics.IgnoreCollision (tempSphere1.GetComponent<Collider>(), tempSphere2.GetComponent<Collider>());
 				Physics.IgnoreCollision (tempSphere1.GetComponent<Collider>(), LevelManager.activeSphere.GetComponent<Collider>());
@@ -124,10 +123,10 @@ public class swipePad : MonoBehaviour {
 				Physics.IgnoreCollision (tempSphere4.GetComponent<Collider>(), tempSphere3.GetComponent<Collider>());
 				
 				
-				tempSphere1.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(5,15,0)) * tempVelocity;
-				tempSphere2.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(5,-15,0)) * tempVelocity;	
-				tempSphere3.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(15,30,0)) * tempVelocity;
-				tempSphere4.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(15,-30,0)) * tempVelocity;	
+				tempSphere1.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(5,15,0)) * playerSphereVelocity;
+				tempSphere2.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(5,-15,0)) * playerSphereVelocity;	
+				tempSphere3.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(15,30,0)) * playerSphereVelocity;
+				tempSphere4.GetComponent<Rigidbody>().velocity = Quaternion.Euler(new Vector3(15,-30,0)) * playerSphereVelocity;	
 				
 				playerSphere splitPS1 = (playerSphere)tempSphere1.GetComponent("playerSphere");
 				splitPS1.sphereState = playerSphere.SphereState.launched;

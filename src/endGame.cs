@@ -112,20 +112,20 @@ void Update()
 }
 void ShowScore(int theScore)
 {
-  string ctx = theScore.ToString();
+  string scoreString = theScore.ToString();
   // Digits are stored least significant first, so 1234 gives {4,3,2,1} and s1 shows the ones
   // digit.
-  int[] splitScore = new int[ctx.Length];
-  for (int j = 0; j < ctx.Length; j++)
+  int[] splitScore = new int[scoreString.Length];
+  for (int j = 0; j < scoreString.Length; j++)
   {
-    string digitString = ctx.Substring(ctx.Length - j - 1, 1);
+    string digitString = scoreString.Substring(scoreString.Length - j - 1, 1);
     splitScore[j] = int.Parse(digitString);
   }
-  for (int i = 0; i < ctx.Length; i++)
+  for (int i = 0; i < scoreString.Length; i++)
   {
     digitObjects[i].GetComponent<Renderer>().enabled = true;
     // set the position, reset it back to back to center before moving it.
-    centerXOffset = 0.2774002f - 0.055480037f * (ctx.Length - 1);
+    centerXOffset = 0.2774002f - 0.055480037f * (scoreString.Length - 1);
     centerOffset = new Vector3(digitObjects[i].transform.localPosition.x - centerXOffset, digitObjects[i].transform.localPosition.y, digitObjects[i].transform.localPosition.z);
     digitObjects[i].transform.localPosition = centerOffset;
     // set the UVs

@@ -54,7 +54,7 @@ public class levelBoxEndless : MonoBehaviour
 		// else, and the result must be a valid index into KillCounts.
 		levelNum = int.Parse(subLevel);
 
-		int zed = GameManager.instance.KillCounts[levelNum];
+		int killCount = GameManager.instance.KillCounts[levelNum];
 
 
 		highScore = base.transform.Find("high score").gameObject;
@@ -85,9 +85,9 @@ public class levelBoxEndless : MonoBehaviour
 			word2.GetComponent<Renderer>().enabled = true;
 
 			boxScoreGO = base.transform.Find("boxScore").gameObject;
-			boxScore boxScor = (boxScore)boxScoreGO.GetComponent("boxScore");
+			boxScore scoreDisplay = (boxScore)boxScoreGO.GetComponent("boxScore");
 			// The box shows the level's own kill count, not the count that unlocked it.
-			boxScor.ShowScore(GameManager.instance.KillCounts[levelNum]);
+			scoreDisplay.ShowScore(GameManager.instance.KillCounts[levelNum]);
 		}
 		//2ND ENDLESS MUST REACH 200 KILLS TO UNLOCK
 		else if(levelNum == 2 && GameManager.instance.KillCounts[1] >= 200)
@@ -103,8 +103,8 @@ public class levelBoxEndless : MonoBehaviour
 			word2.GetComponent<Renderer>().enabled = true;
 
 			boxScoreGO = base.transform.Find("boxScore").gameObject;
-			boxScore boxScor = (boxScore)boxScoreGO.GetComponent("boxScore");
-			boxScor.ShowScore(GameManager.instance.KillCounts[levelNum]);
+			boxScore scoreDisplay = (boxScore)boxScoreGO.GetComponent("boxScore");
+			scoreDisplay.ShowScore(GameManager.instance.KillCounts[levelNum]);
 		}
 		//3RD ENDLESS MUST REACH 500 KILLS TO UNLOCK
 		else if(levelNum == 3 && GameManager.instance.KillCounts[1] >= 500)
@@ -118,8 +118,8 @@ public class levelBoxEndless : MonoBehaviour
 			word2.GetComponent<Renderer>().enabled = true;
 
 			boxScoreGO = base.transform.Find("boxScore").gameObject;
-			boxScore boxScor = (boxScore)boxScoreGO.GetComponent("boxScore");
-			boxScor.ShowScore(GameManager.instance.KillCounts[levelNum]);
+			boxScore scoreDisplay = (boxScore)boxScoreGO.GetComponent("boxScore");
+			scoreDisplay.ShowScore(GameManager.instance.KillCounts[levelNum]);
 		}
 		else if(levelNum == 3 && GameManager.instance.KillCounts[2] >= 500)
 		{
@@ -134,8 +134,8 @@ public class levelBoxEndless : MonoBehaviour
 			word2.GetComponent<Renderer>().enabled = true;
 
 			boxScoreGO = base.transform.Find("boxScore").gameObject;
-			boxScore boxScor = (boxScore)boxScoreGO.GetComponent("boxScore");
-			boxScor.ShowScore(GameManager.instance.KillCounts[levelNum]);
+			boxScore scoreDisplay = (boxScore)boxScoreGO.GetComponent("boxScore");
+			scoreDisplay.ShowScore(GameManager.instance.KillCounts[levelNum]);
 		}
 	}
 

@@ -110,8 +110,8 @@ public class GameManager : MonoBehaviour
 					}
 					
 					// Autogenerate
-					GameObject Instance = new GameObject() { name = "Game Manager" } ;
-					g_Instance = Instance.AddComponent(typeof(GameManager)) as GameManager ;
+					GameObject managerGO = new GameObject() { name = "Game Manager" } ;
+					g_Instance = managerGO.AddComponent(typeof(GameManager)) as GameManager ;
 				}
 			}
 	 

@@ -17,9 +17,9 @@ public class tutorialButton : MonoBehaviour {
 		if (GetComponent<Renderer>().enabled) { AudioManager.instance.playButtonCancelSound(); } else { AudioManager.instance.playButtonSound(); }
 		
 		//goto tutorialNext
-		GameObject Tutorial = GameObject.FindGameObjectWithTag ("tutorial");
-		tutorial Con = (tutorial)Tutorial.GetComponent("tutorial");
-		Con.endTut();
+		GameObject tutorialGO = GameObject.FindGameObjectWithTag ("tutorial");
+		tutorial tutorialScript = (tutorial)tutorialGO.GetComponent("tutorial");
+		tutorialScript.endTut();
 	}
 	private void OnTouchDrag() {
 	}

@@ -4,8 +4,8 @@
  * button face and, for non-normal types, the digit mesh. A touch end spawns only when the lift is
  * down, the button is ready and stock remains. It then hands the clone to the flick pad, updates
  * the LevelManager counters and the digit, and starts its own cooldown. It also tells every child
- * of the sphere chooser with stock to animate the same cooldown, then raises the lift after 0.1 seconds. All
- * button visuals come from offsetting UVs away from the cached defaults.
+ * of the sphere chooser with stock to animate the same cooldown, then raises the lift after 0.1
+ * seconds. All button visuals come from offsetting UVs away from the cached defaults.
  */
 using UnityEngine;
 using System.Collections;
